@@ -170,7 +170,7 @@ namespace ObdeNia
             }
 
             // Only develop and service roles see the component name label.
-            if (this.Role == AccessRole.Develop || this.Role == AccessRole.Service)
+            if (this.Role == AccessRole.Architect || this.Role == AccessRole.Service)
             {
                 System.Drawing.Brush strBrush = new SolidBrush(System.Drawing.Color.Black);
                 gr.DrawString(this.Component.Name, labelFont, strBrush, tX, tY, strFormat);
@@ -405,7 +405,7 @@ namespace ObdeNia
                     }
             }
 
-            if (this.Role == AccessRole.Develop || this.Role == AccessRole.Service)
+            if (this.Role == AccessRole.Architect || this.Role == AccessRole.Service)
                 gr.DrawString(this.Component.Name, labelFont, strBrush, tX, tY, strFormat);
                 
             strBrush.Dispose();            

@@ -115,7 +115,7 @@ namespace ObdeNia
             return CreateElement(doc, name, value, new string[0]);
         }
 
-        public static XmlElement CreateElement(XmlDocument doc, string name, string value, string[] attributes)
+        public static XmlElement CreateElement(XmlDocument doc, string name, string value, params string[] attributes)
         {
             XmlElement e = doc.CreateElement(name);
             if (!string.IsNullOrEmpty(value))
@@ -224,7 +224,7 @@ namespace ObdeNia
 
         #region String conversions
 
-        public static string BoolToString(bool what)
+        public static string BoolToString(this bool what)
         {
             if (what)
                 return "true";
@@ -232,7 +232,7 @@ namespace ObdeNia
                 return "false";
         }
 
-        public static string BoolToString(bool? what)
+        public static string BoolToString(this bool? what)
         {
             if (!what.HasValue)
                 return "false";
@@ -240,7 +240,7 @@ namespace ObdeNia
                 return BoolToString(what.Value);
         }
 
-        public static bool StringToBool(string what)
+        public static bool StringToBool(this string what)
         {
             return IsTrue(what);
         }

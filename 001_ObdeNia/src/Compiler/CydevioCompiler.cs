@@ -1831,7 +1831,7 @@ namespace ObdeNia.Compiler
                         driver.AppendChild(drivername);
 
                         XmlElement variable = doc.CreateElement("variable");
-                        variable.InnerText = var.Name;
+                        variable.InnerText = kv.Name;
                         driver.AppendChild(variable);
 
                         XmlElement driveruid = doc.CreateElement("driveruid");
@@ -1845,10 +1845,8 @@ namespace ObdeNia.Compiler
 
                         branch.AppendChild(driver);
                     }
-                    branches.AppendChild(branch);
-
                 }
-
+                branches.AppendChild(branch);
             }
 
             return branches;

@@ -70,7 +70,7 @@ namespace ObdeNia.Solution
 			Base = new CydevioComponentBase( kc.Base );
 			Properties = new CydevioProperties( kc.Properties );
 			
-			if (BoolAnimation != null) {
+			if (kc.BoolAnimation != null) {
 				BoolAnimation = new BoolAnimation(kc.BoolAnimation);
 			}
 
@@ -1004,7 +1004,7 @@ namespace ObdeNia.Solution
 				int warningLeft = (canvasRect.Width - tSize.Width - padding - bordersize) / 2;
 				int warningTop = (canvasRect.Height - tSize.Height - padding - bordersize) / 2;
 				
-				ToolFunc.DrawRectangle(gr, Color.DarkRed, Color.White, bordersize, new Rectangle(warningLeft, warningTop, tSize.Width + padding, tSize.Y + padding ));
+				ToolFunc.DrawRectangle(gr, Color.DarkRed, Color.White, bordersize, new Rectangle(warningLeft, warningTop, tSize.Width + padding, tSize.Height + padding ));
 				StringFormat sfCenter = new StringFormat();
 				sfCenter.Alignment = StringAlignment.Center;
 				

@@ -1211,18 +1211,18 @@ namespace ObdeNia.Solution
         public void ReloadLinkedProjects()
         {          
                 Cursor.Current = Cursors.WaitCursor;
-                // The query is deferred. LoadLinkedProject runs only at ToList below, which is
-                // after ClearLinkedProjects has run. Only components built from
+                // LoadLinkedProject takes reused projects out of linkedProjects, so the rest are
+                // closed after the query has run. Only components built from
                 // web_linkedProject.xml are considered, matched case-insensitively. Projects that
                 // fail to load are dropped.
-                var linkedSln = from kl in Levels
+                var linkedSln = (from kl in Levels
                                 from kc in kl.Components
                                 where kc.Base.FileName.ToLower() == "web_linkedProject.xml".ToLower()
-                                select LoadLinkedProject(kc) into s where s != null select s;
+                                select LoadLinkedProject(kc) into s where s != null select s).ToList();
 
                 ClearLinkedProjects();
 
-                linkedProjects = linkedSln.ToList();
+                linkedProjects = linkedSln;
                 Cursor.Current = Cursors.Default;
         }
 
