@@ -40,13 +40,13 @@ namespace ObdeNia.Solution
 		}
 
 		/// <summary>
-		/// The file name is lower-cased before storing and loading, so later comparisons by
-		/// FileName (the cache lookup, the animation check) do not depend on case.
+		/// The stored file name is lower-cased, so later comparisons by FileName (the cache
+		/// lookup, the animation check) do not depend on case.
 		/// </summary>
 		public CydevioComponent(string filename) : this()
 		{
 			Base.FileName = Path.GetFileName(filename).ToLower();
-			InitFromFile(filename.ToLower());
+			InitFromFile(filename);
 		}
 
 		/// <summary>
