@@ -125,7 +125,6 @@ namespace GalroNix
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BuildDialog));
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
 			this.listViewCompile = new System.Windows.Forms.ListView();
 			this.columnType = new System.Windows.Forms.ColumnHeader();
@@ -138,7 +137,7 @@ namespace GalroNix
 			// 
 			// imageList1
 			// 
-			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			this.imageList1.Images.AddRange(IconResources.ImageList(3));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "cmError.png");
 			this.imageList1.Images.SetKeyName(1, "cmWarning.png");

@@ -512,7 +512,7 @@ namespace GalroNix
         private void LoadHistory(){
         	//Only display trendable components
         	List<ComponentClass> HistoryComponents=
-        		new List<ComponentClass>(){ComponentClass.OutputSink,ComponentClass.PeripheralAcquirer,ComponentClass.Transform};
+        		new List<ComponentClass>(){ComponentClass.Driver,ComponentClass.Device,ComponentClass.Room,ComponentClass.External};
 			// Only these component classes carry history templates. For any other class the tab is
 			// removed, and StoreHistory skips them by the same test.
 			if(!HistoryComponents.Contains(EdComponent.Properties.Class)){
@@ -598,7 +598,7 @@ namespace GalroNix
         
         private void StoreHistory(){
         	List<ComponentClass> HistoryComponents=
-        		new List<ComponentClass>(){ComponentClass.OutputSink,ComponentClass.PeripheralAcquirer,ComponentClass.Transform};
+        		new List<ComponentClass>(){ComponentClass.Driver,ComponentClass.Device,ComponentClass.Room,ComponentClass.External};
 			if(!HistoryComponents.Contains(EdComponent.Properties.Class))
 				return;
         	// Cell 0 holds the variable name, which is the key into Variables. Cell 2 holds the
@@ -623,7 +623,7 @@ namespace GalroNix
             //General Informations
             ListViewItem item;
             // An address of -1 or lower means no device address is set, so no row is shown for it.
-            if (EdComponent.Properties.Class == ComponentClass.PeripheralAcquirer && EdComponent.Base.Address > -1) {
+            if (EdComponent.Properties.Class == ComponentClass.Device && EdComponent.Base.Address > -1) {
                 item = new ListViewItem(Loc.W("txtDeviceAddress"));
                 item.SubItems.Add(EdComponent.Base.Address.ToString());
                 listViewInformations.Items.Add(item);
@@ -743,8 +743,8 @@ namespace GalroNix
                 vc = new VariableControl(kv, kv.Value);
                 vc.AddButton(new EventHandler(
 		                (o, e) =>{
-		                	var sel1=MainForm.ActualSolution.GetComponentsNames(c=>c.Properties.Class==ComponentClass.WebPage);
-		                	var sel2=MainForm.ActualSolution.GetComponentsNames(c=>c.Properties.Class==ComponentClass.WebTable && c.Base.FileName=="web_page.xml");
+		                	var sel1=MainForm.ActualSolution.GetComponentsNames(c=>c.Properties.Class==ComponentClass.Room);
+		                	var sel2=MainForm.ActualSolution.GetComponentsNames(c=>c.Properties.Class==ComponentClass.Web && c.Base.FileName=="web_page.xml");
 		                	var dialog=new WebConfigurationDialog(vc.Text,sel1,sel2);
 		                	if(dialog.ShowDialog()==DialogResult.OK)
 		                		vc.Text=dialog.Result;
@@ -939,7 +939,7 @@ namespace GalroNix
 
                         // A combo must have a selection. An empty text fails before any value is
                         // stored.
-                        if(vc.Type == VariableControl.ControlType.Combo && String.IsNullOrEmpty(vc.Text)) {// ComboControl
+                        if(vc.Type == VariableControl.ControlType.MultiChoise && String.IsNullOrEmpty(vc.Text)) {// ComboControl
                             message = Loc.W("errMsgMustBeSet"); isStored = false;
                         } else if(vc.Type == VariableControl.ControlType.DateTime) {
                             // A date and time is stored as a number of seconds, as produced by

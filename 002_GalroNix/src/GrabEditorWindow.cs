@@ -222,7 +222,7 @@ namespace GalroNix
         private void pictureBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             foreach (CydevioComponent kc in _grab.Components)
-                kc.Draw(e.Graphics, AccessRole.NoRole);
+                kc.Draw(e.Graphics, AccessRole.Architect);
 
             if (_rectSelection.Enabled)
                 _rectSelection.Draw(e.Graphics);

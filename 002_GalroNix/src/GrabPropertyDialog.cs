@@ -308,10 +308,10 @@ namespace GalroNix
 					name = vc.Variable.Name;
 
 					// An empty combo box is rejected here without calling StoreValue.
-					if(vc.Type == VariableControl.ControlType.ComboBoxControl && string.IsNullOrEmpty(vc.Text)) {
+					if(vc.Type == VariableControl.ControlType.MultiChoise && string.IsNullOrEmpty(vc.Text)) {
 							message = Loc.W("errMsgMustBeSet");
 							ret = false;
-					} else if(vc.Type == VariableControl.ControlType.CalendarControl) {
+					} else if(vc.Type == VariableControl.ControlType.DateTime) {
 						// Calendar values are stored as a seconds count as text, not as the
 						// displayed date.
 						ret = StoreValue(name, ToolFunc.DateTimeToSeconds(vc.DateTime).ToString(), out message);
@@ -388,12 +388,12 @@ namespace GalroNix
 					kv.Value = stval;
 				ret = true;
 			} else if(BravoRix.IsNumeric(kv.ValueType) && kv.Attributes.Requires == "") {
-				if(BravoRix.CheckNumberType(value, kv.ValueType, true, ref message)) {
+				if(BravoRix.CheckNumberType(value, kv.ValueType, true, out message)) {
 					kv.Value = stval;
 					ret = true;
 				} else ret = false;
 			} else if(kv.ValueType.BaseType == "string" || kv.ValueType.BaseType == "keystring" ) {
-				if(ObdeNia.Solution.BravoRix.CheckStringType(value, kv.ValueType, ref message)) {
+				if(ObdeNia.Solution.BravoRix.CheckStringType(value, kv.ValueType, out message)) {
 					kv.Value = stval;
 					ret = true;
 				} else ret = false;

@@ -18,7 +18,6 @@ namespace GalroNix
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.menuStripMain = new System.Windows.Forms.MenuStrip();
             this.mnFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnNewFile = new System.Windows.Forms.ToolStripMenuItem();
@@ -1018,7 +1017,7 @@ namespace GalroNix
             this.btnLevelList.AutoSize = false;
             this.btnLevelList.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnLevelList.DropDown = this.menuLevel;
-            this.btnLevelList.Image = ((System.Drawing.Image)(resources.GetObject("btnLevelList.Image")));
+            this.btnLevelList.Image = IconResources.levelList;
             this.btnLevelList.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnLevelList.Name = "btnLevelList";
             this.btnLevelList.Size = new System.Drawing.Size(150, 22);
@@ -1134,7 +1133,7 @@ namespace GalroNix
             // 
             // mnLock
             // 
-            this.mnLock.Image = ((System.Drawing.Image)(resources.GetObject("mnLock.Image")));
+            this.mnLock.Image = IconResources._lock;
             this.mnLock.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.mnLock.Name = "mnLock";
             this.mnLock.Size = new System.Drawing.Size(209, 22);
@@ -1363,7 +1362,7 @@ namespace GalroNix
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1082, 755);
             this.Controls.Add(this.toolStripContainer1);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = IconResources.AppIcon;
             this.KeyPreview = true;
             this.MainMenuStrip = this.menuStripMain;
             this.Name = "MainForm";

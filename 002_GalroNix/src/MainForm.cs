@@ -38,7 +38,7 @@ namespace GalroNix
         public static CydevioSolution ActualSolution;
         private BuildDialog BuildDialog = null;
         private bool PreventUpdate = false;
-        private AccessRole PreviewRole = AccessRole.Denied;
+        private AccessRole PreviewRole = AccessRole.Architect;
         private int _moveIndex = 0;
 
         private RectangleSelection _rectSelection = new RectangleSelection();
@@ -274,14 +274,14 @@ namespace GalroNix
                         MoveComponent(Cur);
                     else if (_moveIndex == 1) 
                     {
-                        UndoStep step = new UndoStep(UndoSteps.MoveComponents);
+                        UndoStep step = new UndoStep(UndoSteps.MoveComponent);
                         UndoStep lastStep = LastUndoStep();
                         // When the drag began with a click that selected the component, the
                         // selection undo step is replaced by the move step. A single Undo then
                         // restores the positions instead of only the selection.
-                        if (lastStep != null && lastStep.Step == UndoSteps.SelectComponents) RemoveUndoStep();
+                        if (lastStep != null && lastStep.Step == UndoSteps.Select) RemoveUndoStep();
 
-                        CopySelectedToUndo(step,UndoOperations.MoveComponent);
+                        CopySelectedToUndo(step,UndoOperations.Move);
                         
                         AddUndoStep(step);
                     }
@@ -702,8 +702,8 @@ namespace GalroNix
 
         private void mnAlignHorizontally_Click(object sender, EventArgs e)
         {
-            UndoStep undo = new UndoStep(UndoSteps.MoveComponents);
-            CopySelectedToUndo(undo, UndoOperations.MoveComponent);
+            UndoStep undo = new UndoStep(UndoSteps.MoveComponent);
+            CopySelectedToUndo(undo, UndoOperations.Move);
             AddUndoStep(undo);
 
             ActualSolution.ActiveLevel.ComponentAlignHorizontally(lastSelectedComponent);
@@ -713,8 +713,8 @@ namespace GalroNix
 
         private void mnAlignVertically_Click(object sender, EventArgs e)
         {
-            UndoStep undo = new UndoStep(UndoSteps.MoveComponents);
-            CopySelectedToUndo(undo, UndoOperations.MoveComponent);
+            UndoStep undo = new UndoStep(UndoSteps.MoveComponent);
+            CopySelectedToUndo(undo, UndoOperations.Move);
             AddUndoStep(undo);
 
             ActualSolution.ActiveLevel.ComponentAlignVertically(lastSelectedComponent);
@@ -909,21 +909,21 @@ namespace GalroNix
         }
 
         /// <summary>
-        /// Pushes a SelectComponents undo step that holds the current selection. It is skipped when
+        /// Pushes a Select undo step that holds the current selection. It is skipped when
         /// the selection equals lastSelectedList and the top of the stack is already a selection
         /// step, so repeated clicks on the same set do not fill the limited stack. An empty
         /// selection is tracked but never pushed.
         /// </summary>
         private void SelectionToUndo()
         {
-            UndoStep step = new UndoStep(UndoSteps.SelectComponents);
+            UndoStep step = new UndoStep(UndoSteps.Select);
             List<CydevioComponent> newList = ActualSolution.ActiveLevel.ListSelectedComponents();
             UndoStep lastStep = LastUndoStep();
             if (lastStep == null) lastStep = new UndoStep(UndoSteps.None);
             // CompareList is given lastSelectedList, which is only created in NewSolution or
             // OpenSolution. Selecting before a project exists is not possible, because the canvas
             // is disabled in UpdateUI.
-            if (!CydevioComponent.CompareList(newList, lastSelectedList) || lastStep.Step != UndoSteps.SelectComponents)
+            if (!CydevioComponent.CompareList(newList, lastSelectedList) || lastStep.Step != UndoSteps.Select)
             {
                 lastSelectedList.Clear();
                 foreach (CydevioComponent kc in newList)
@@ -956,8 +956,8 @@ namespace GalroNix
             // the whole run of nudges.
             if (_moveIndex == 0) {
                 _moveIndex++;
-                UndoStep step = new UndoStep(UndoSteps.MoveComponents);
-                CopySelectedToUndo(step, UndoOperations.MoveComponent);
+                UndoStep step = new UndoStep(UndoSteps.MoveComponent);
+                CopySelectedToUndo(step, UndoOperations.Move);
                 AddUndoStep(step);
             }
             int right = 0, top = 0;
@@ -996,7 +996,7 @@ namespace GalroNix
         {
             // Deep copies of the selected components are taken before the solution removes them,
             // because the undo step has to re-add objects that are no longer on the level.
-            UndoStep step = new UndoStep(UndoSteps.RemoveComponents);
+            UndoStep step = new UndoStep(UndoSteps.RemoveComponent);
             foreach (CydevioComponent kc in ActualSolution.ActiveLevel.ListSelectedComponents())
             {
                 UndoOperation operation = new UndoOperation(typeof(CydevioComponent), UndoOperations.Remove);
@@ -1015,7 +1015,7 @@ namespace GalroNix
             // so that one Undo restores both the components and the variable values.
             foreach (CydevioVariable var in orphanVars)
             {
-                UndoOperation operationOrphan = new UndoOperation(typeof(CydevioVariable),UndoOperations.VariableModify);
+                UndoOperation operationOrphan = new UndoOperation(typeof(CydevioVariable),UndoOperations.Change);
                 operationOrphan.Object = new CydevioVariable(var, var.Parent);
                 step.Operations.Add(operationOrphan);
             }
@@ -1077,7 +1077,7 @@ namespace GalroNix
                 }
                 if (gpd == DialogResult.OK)
                 {
-                    UndoOperation undoGlobal = new UndoOperation(typeof(GlobalVariables), UndoOperations.VariableModify);
+                    UndoOperation undoGlobal = new UndoOperation(typeof(GlobalVariables), UndoOperations.Change);
                     undoGlobal.Object = GlobalVariables.Instance.Export();
                     result = grab.EvalComponents(GlobalVariables.Instance);
                     if (result.Error == ComponentsGrab.ErrorType.None)
@@ -1138,7 +1138,7 @@ namespace GalroNix
                 // newDtId is true, so every pasted component gets a fresh dtID even when its name
                 // and location are kept.
                 AddComponent(newKc, true, true);
-                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), pasteComponent ? UndoOperations.PasteComponent : UndoOperations.Add);
+                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), pasteComponent ? UndoOperations.UnPaste : UndoOperations.Add);
                 operation.Object = newKc;
                 step.Operations.Add(operation);
             }
@@ -1161,7 +1161,7 @@ namespace GalroNix
             UndoStep step = new UndoStep(UndoSteps.RotateComponent);
             foreach (CydevioComponent kc in ActualSolution.ActiveLevel.ListSelectedComponents())
             {
-                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), UndoOperations.RotateComponent);
+                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), UndoOperations.Rotate);
                 operation.Object = new CydevioComponent(kc);
                 step.Operations.Add(operation);
             }
@@ -1175,7 +1175,7 @@ namespace GalroNix
             UndoStep step = new UndoStep(UndoSteps.MirrorComponent);
             foreach (CydevioComponent kc in ActualSolution.ActiveLevel.ListSelectedComponents())
             {
-                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), UndoOperations.MirrorComponent);
+                UndoOperation operation = new UndoOperation(typeof(CydevioComponent), UndoOperations.Mirror);
                 operation.Object = new CydevioComponent(kc);
                 step.Operations.Add(operation);
             }
@@ -1310,11 +1310,11 @@ namespace GalroNix
 
         private void RuntimePreview()
         {
-            // Toggles between Denied and Secured. Secured is the state shown as checked, and the
+            // Toggles between Architect and User. User is the state shown as checked, and the
             // role is also passed to painting and to SetViewable.
-            if (PreviewRole == AccessRole.Denied) PreviewRole = AccessRole.Secured;
-            else PreviewRole = AccessRole.Denied;
-            mnRuntimePreview.Checked = btnRuntimePreview.Checked = (PreviewRole == AccessRole.Secured);
+            if (PreviewRole == AccessRole.Architect) PreviewRole = AccessRole.User;
+            else PreviewRole = AccessRole.Architect;
+            mnRuntimePreview.Checked = btnRuntimePreview.Checked = (PreviewRole == AccessRole.User);
 
             ActualSolution.SetViewable(PreviewRole);
             CanvasRepaint();
@@ -1391,17 +1391,17 @@ namespace GalroNix
                 {
                     switch (step.Step)
                     {
-                        case UndoSteps.SelectComponents: mnUndo.Text += " - " + Loc.W("txtUndoSelect"); break;
+                        case UndoSteps.Select: mnUndo.Text += " - " + Loc.W("txtUndoSelect"); break;
                         case UndoSteps.AddComponent: mnUndo.Text += " - " + Loc.W("txtUndoAddComponent"); break;
-                        case UndoSteps.RemoveComponents: mnUndo.Text += " - " + Loc.W("txtUndoRemoveComponent"); break;
-                        case UndoSteps.MoveComponents: mnUndo.Text += " - " + Loc.W("txtUndoMoveComponent"); break;
+                        case UndoSteps.RemoveComponent: mnUndo.Text += " - " + Loc.W("txtUndoRemoveComponent"); break;
+                        case UndoSteps.MoveComponent: mnUndo.Text += " - " + Loc.W("txtUndoMoveComponent"); break;
                         case UndoSteps.RotateComponent: mnUndo.Text += " - " + Loc.W("txtUndoRotateComponent"); break;
                         case UndoSteps.MirrorComponent: mnUndo.Text += " - " + Loc.W("txtUndoMirrorComponent"); break;
                     }
                 }
             }
 
-            mnRuntimePreview.Checked = btnRuntimePreview.Checked = (PreviewRole == AccessRole.Secured);
+            mnRuntimePreview.Checked = btnRuntimePreview.Checked = (PreviewRole == AccessRole.User);
             mnRuntimePreview.Enabled = projectLoad;
             btnDelete.Enabled = projectLoad;
             toolBox.btnDelete.Enabled = projectLoad;
@@ -1900,7 +1900,7 @@ namespace GalroNix
             UndoStep step = undoStack[index];
             
             undoStack.RemoveAt(index);
-            if (step.Step == UndoSteps.SelectComponents)
+            if (step.Step == UndoSteps.Select)
             {
                 ActualSolution.ActiveLevel.SetSelectionOnComponents(false);
                 lastSelectedList.Clear();
@@ -1930,17 +1930,17 @@ namespace GalroNix
             {
                 case UndoOperations.Select: kc.Base.IsSelected = true; break;
                 case UndoOperations.Add: ActualSolution.RemoveComponent(kc, true, true, null); break;
-                case UndoOperations.PasteComponent: ActualSolution.RemoveComponent(kc, false, true, null); break;
+                case UndoOperations.UnPaste: ActualSolution.RemoveComponent(kc, false, true, null); break;
                 case UndoOperations.Remove: AddComponent(kc, kc.Base.IsDeletable, true); break;
-                case UndoOperations.MoveComponent:
+                case UndoOperations.Move:
                     ActualSolution.GetComponentByCopy(kc, ref kcp);
                     kcp.Base.Location = kc.Base.Location;
                     break;
-                case UndoOperations.RotateComponent:
+                case UndoOperations.Rotate:
                     ActualSolution.GetComponentByCopy(kc, ref kcp);
                     kcp.Base.RotationAngle = kc.Base.RotationAngle;
                     break;
-                case UndoOperations.MirrorComponent:
+                case UndoOperations.Mirror:
                     ActualSolution.GetComponentByCopy(kc, ref kcp);
                     kcp.Base.Mirror = kc.Base.Mirror;
                     break;
@@ -1951,9 +1951,9 @@ namespace GalroNix
         {
             CydevioVariable kvUndo = operation.Object as CydevioVariable;
             UndoOperations o = operation.Operation;
-            // Only VariableModify is handled. A variable whose parent component is null is
+            // Only Change is handled. A variable whose parent component is null is
             // skipped, and the parent is marked consistent again after its value is restored.
-            if (o != UndoOperations.VariableModify) return;
+            if (o != UndoOperations.Change) return;
             CydevioComponent cAct = kvUndo.Parent;
             if (cAct != null)
             {

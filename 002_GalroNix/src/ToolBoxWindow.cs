@@ -197,11 +197,11 @@ namespace GalroNix
 				// Unknown or empty classes fall back to 1, and category nodes pass -1 so they show
 				// the list's first image.
 				int img = 1;
-				if (type == ComponentClass.MotherBoard)
+				if (type == ComponentClass.Driver)
 					img = 2;
-				else if (type == ComponentClass.Drivers)
+				else if (type == ComponentClass.Widget)
 					img = 3;
-				else if (type == ComponentClass.Widgets)
+				else if (type == ComponentClass.Room)
 					img = 4;
 
 				treeNode = new TreeNodeComponent(name, minfo, node.InnerText, img, false);
@@ -342,7 +342,6 @@ namespace GalroNix
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ToolBoxWindow));
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabComponents = new System.Windows.Forms.TabPage();
@@ -429,7 +428,7 @@ namespace GalroNix
             // 
             // imageListTreeView
             // 
-            this.imageListTreeView.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListTreeView.ImageStream")));
+            this.imageListTreeView.Images.AddRange(IconResources.ImageList(5));
             this.imageListTreeView.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListTreeView.Images.SetKeyName(0, "category.png");
             this.imageListTreeView.Images.SetKeyName(1, "device.png");

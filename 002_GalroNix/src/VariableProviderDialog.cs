@@ -410,16 +410,16 @@ namespace GalroNix
                     TreeNodeVariable nLevel = new TreeNodeVariable(level.prep1 + level.l.Name, 0, TreeNodeVariable.NodeType.Level);
                     foreach (CydevioComponent cp in level.l.Components)
                     {
-                        // Logic components are always skipped, whatever the view settings.
+                        // Widget components are always skipped, whatever the view settings.
                         if (cp.Properties.Class == ComponentClass.Device  && !ShowDevices) continue;
                         if (cp.Properties.Class == ComponentClass.Driver  && !ShowDrivers) continue;
-                        if (cp.Properties.Class == ComponentClass.Logic   ) continue;
+                        if (cp.Properties.Class == ComponentClass.Widget  ) continue;
                         if (cp.Properties.Class == ComponentClass.Room    && !ShowRooms) continue;
 
                         // Image indices into imageList1: 1 device, 2 driver, 4 room. Any class not
                         // listed keeps 1.
                         int nType = 1;
-                        if (cp.Properties.Class == ComponentClass.Driver) nType = 2; else if (cp.Properties.Class == ComponentClass.Logic) nType = 3; else if (cp.Properties.Class == ComponentClass.Room) nType = 4;
+                        if (cp.Properties.Class == ComponentClass.Driver) nType = 2; else if (cp.Properties.Class == ComponentClass.Widget) nType = 3; else if (cp.Properties.Class == ComponentClass.Room) nType = 4;
                         TreeNodeVariable nComponent = new TreeNodeVariable(level.prep2 + cp.Name, nType, TreeNodeVariable.NodeType.Component);
 
                         foreach (string ckey in cp.Variables.Keys)
