@@ -1042,6 +1042,7 @@ namespace GalroNix
                 // The edited copies replace the component's variables only once everything has
                 // validated. On failure the dialog stays open.
                 EdComponent.Variables = Variables;
+                foreach (CydevioVariable v in Variables.Values) v.Parent = EdComponent;
                 EdComponent.Base.IsConsistent = true;
                 // The placeholder shown for an empty description is saved back as an empty string.
                 EdComponent.Base.Description = txtDescription.Text == emptyDescription ? "" : txtDescription.Text;

@@ -805,12 +805,12 @@ namespace GalroNix
             // the matching dropdown is rebuilt.
             if (kc.ProvidesType("bus"))
             {
-                ActualSolution.SetActiveBus(kc.Name);
+                ActualSolution.SetActiveBus(kc.Variables.Values.First(v => v.Attributes.Provides != "" && v.ValueType.Name == "bus").FullName);
                 UpdateBusMenu();
             }
             if (kc.ProvidesType("branch"))
             {
-                ActualSolution.SetActiveBranch(kc.Name);
+                ActualSolution.SetActiveBranch(kc.Variables.Values.First(v => v.Attributes.Provides != "" && v.ValueType.Name == "branch").FullName);
                 UpdateBranchMenu();
             }
             UpdateToolWindows();
@@ -1699,7 +1699,7 @@ namespace GalroNix
                 undoStack = new List<UndoStep>();
                 lastSelectedList = new List<CydevioComponent>();
 
-                if (tempFile != string.Empty && !OpenSolution(tplt.FileName, false, false)) tempFile = string.Empty;
+                if (tempFile != string.Empty && !OpenSolution(tplt.FileName, false, true)) tempFile = string.Empty;
 
                 ActualSolution.Name = npd.ProjectName;
                 ActualSolution.IsChanged = true;
@@ -2061,7 +2061,7 @@ namespace GalroNix
         public void OpenSolutionAndBuild(string solution)
         {
             solution = Path.GetFullPath(solution);
-            OpenSolution(solution, true, true);
+            if (!OpenSolution(solution, true, true)) return;
             mnBuildAll_Click(null, null);
         }
     }

@@ -162,7 +162,7 @@ namespace GalroNix
 						// catch below abandons every remaining category, unlike components, which
 						// fail per file.
 						grab.LoadFromFile(ComponentsGrab.GrabsPathFileName(file), true);
-						TreeNodeComponent treeNode = new TreeNodeComponent(grab.Name, grab.Info, file, 0, true);
+						TreeNodeComponent treeNode = new TreeNodeComponent(grab.Name, grab.Info, file, 0, false);
 						if (treeNode != null)
 							nodeCat.Nodes.Add(treeNode);
 					}
@@ -241,13 +241,12 @@ namespace GalroNix
 		}
 
 		/// <summary>
-		/// Unlike the component tab there is no IsRoot check here, so selecting a category node
-		/// fires PutGrab with its empty file name.
+		/// As on the component tab, a category node or no selection falls back to Select.
 		/// </summary>
 		private void SetSelectedGrab()
 		{
 			TreeNodeComponent node = (TreeNodeComponent)this.treeViewGrabs.SelectedNode;
-			if (node != null)
+			if (node != null && node.IsRoot == false)
 			{
 				SelectedFile = node.FileName;
 				FireOperationEvent(Operations.PutGrab);
