@@ -355,13 +355,16 @@ public class ComponentDialogAs : Form {
         else {
             switch (vb.ValueType.Name) {
                 case "font":
+                    vc.AddButton(new EventHandler(TextFontButtonClicked));
                     break;
                 case "color":
                     vc.BackColor = ColorLibrary.Instance.GetColor(vb.Value);
                     break;
                 case "text":
+                    vc.AddButton(new EventHandler(TextEditButtonClicked));
                     break;
                 case "image":
+                    vc.AddButton(new EventHandler(ImageLoadButtonClicked));
                     break;
                 default:
                     if (vb.ValueType.BaseType == "variable") { }

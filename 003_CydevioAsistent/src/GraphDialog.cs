@@ -786,7 +786,6 @@ namespace CydevioAsistent
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphDialog));
       this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
       this.panelGraph = new System.Windows.Forms.Panel();
       this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -1280,7 +1279,6 @@ namespace CydevioAsistent
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(684, 461);
       this.Controls.Add(this.toolStripContainer1);
-      this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
       this.Name = "GraphDialog";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       this.Text = "GraphDialog";

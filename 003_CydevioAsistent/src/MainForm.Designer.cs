@@ -15,7 +15,6 @@ namespace CydevioAsistent {
 
 	private void InitializeComponent() {
 	  this.components = new System.ComponentModel.Container();
-	  System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 	  this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
 	  this.mainCanvas = new ObdeNia.UI.ScrollableCanvas();
 	  this.statusStripMain = new System.Windows.Forms.StatusStrip();
@@ -328,7 +327,6 @@ namespace CydevioAsistent {
 	  this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 	  this.ClientSize = new System.Drawing.Size(1008, 729);
 	  this.Controls.Add(this.toolStripContainer1);
-	  this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 	  this.KeyPreview = true;
 	  this.Name = "MainForm";
 	  this.Text = "MainForm";

@@ -173,7 +173,7 @@ namespace CydevioAsistent {
 		var menuItem = sender as ToolStripMenuItem;
 		var g = (GraphGroup)(menuItem.Tag);
 		if (g != null) {
-			CydevioVariable v = solution.GetVariable(componentUnderContext.GetVariable("_Variable").Value) ?? new CydevioVariable();
+			CydevioVariable v = solution.GetVariable(componentUnderContext.GetVariable("_Variable").Value) ?? new CydevioVariable() { ValueType = new BravoRix("string") };
 			house.AddVariableToGroup(g, v);
 		}
 	}
@@ -571,7 +571,7 @@ namespace CydevioAsistent {
 	  foreach (string s in oe.ReceivedVariables.Keys) {
 		// Unknown names fall back to an empty variable so CompareValues still runs; a mismatch
 		// lists the name in the warning without aborting the others.
-		CydevioVariable v = solution.GetVariable(s) ?? new CydevioVariable();
+		CydevioVariable v = solution.GetVariable(s) ?? new CydevioVariable() { ValueType = new BravoRix("string") };
 		bool result = ToolFunc.CompareValues(v.ValueType, v.RuntimeValue, oe.ReceivedVariables[s]);
 		if (!result) {
 		  missingVars.Add(s);
@@ -611,6 +611,8 @@ namespace CydevioAsistent {
 	  // Errors are shown only for the first full download after opening a house; later polling
 	  // failures stay silent because this flag is cleared after every reply.
 	  this.allowShowError = false;
+	  // A reply that arrives after the house was closed schedules no further polling.
+	  if (solution == null) return;
 
 	  timer = new System.Timers.Timer();
 	  timer.Interval = SERVER_TIMER_ms;
@@ -737,7 +739,7 @@ namespace CydevioAsistent {
 	  } else {
 		// An unknown variable name falls back to an empty variable, so the later assignment then
 		// writes to that throwaway object rather than the solution.
-		CydevioVariable v = solution.GetVariable(oe.VariableName) ?? new CydevioVariable();
+		CydevioVariable v = solution.GetVariable(oe.VariableName) ?? new CydevioVariable() { ValueType = new BravoRix("string") };
 		bool result = ToolFunc.CompareValues(v.ValueType, oe.SentValue, oe.ReceivedValue);
 		if (!result) {
 		  MessageBox.Show(Loc.W("errMsgVariableWasNotSet"), Loc.W("txtWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

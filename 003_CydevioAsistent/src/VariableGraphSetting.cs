@@ -1,3 +1,4 @@
+using System.Globalization;
 using ObdeNia;
 
 namespace CydevioAsistent
@@ -92,12 +93,14 @@ namespace CydevioAsistent
             XAxe = ToolFunc.GetNodeAttribute(node, "xaxe", string.Empty);
             YAxe = ToolFunc.GetNodeAttribute(node, "yaxe", string.Empty);
             // Missing or unparsable numbers keep the current value, so loading into a fresh object
-            // falls back to the constructor defaults.
-            MajorStep = ToolFunc.StringToDouble(ToolFunc.GetNodeAttribute(node, "majorstep"), MajorStep);
-            MaxGrace = ToolFunc.StringToDouble(ToolFunc.GetNodeAttribute(node, "maxgrace"), MaxGrace);
-            MinGrace = ToolFunc.StringToDouble(ToolFunc.GetNodeAttribute(node, "mingrace"), MinGrace);
-            // Only these three flags are read back; the three automatic flags are saved but keep
-            // their current values on load.
+            // falls back to the constructor defaults. They are read in the format they were written in.
+            double d;
+            if (double.TryParse(ToolFunc.GetNodeAttribute(node, "majorstep"), NumberStyles.Number, Glob.NumberFormat, out d)) MajorStep = d;
+            if (double.TryParse(ToolFunc.GetNodeAttribute(node, "maxgrace"), NumberStyles.Number, Glob.NumberFormat, out d)) MaxGrace = d;
+            if (double.TryParse(ToolFunc.GetNodeAttribute(node, "mingrace"), NumberStyles.Number, Glob.NumberFormat, out d)) MinGrace = d;
+            AutoMajorStep = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "automajorstep"));
+            AutoMaxGrace = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "automaxgrace"));
+            AutoMinGrace = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "automingrace"));
             AutoTitle = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "autotitle"));
             Curve = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "curve"));
             GradientFill = ToolFunc.StringToBool(ToolFunc.GetNodeAttribute(node, "gradientfill"));
