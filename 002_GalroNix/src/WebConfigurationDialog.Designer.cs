@@ -187,10 +187,10 @@ namespace GalroNix
 
         #endregion
 
-        private System.Windows.Forms.TreeView treeViewSpaces;
+        public System.Windows.Forms.TreeView treeViewSpaces;
         private System.Windows.Forms.Panel panelSpace;
         private System.Windows.Forms.Label lblName;
-        private System.Windows.Forms.TextBox editName;
+        public System.Windows.Forms.TextBox editName;
         private System.Windows.Forms.Label lblRoom;
         private System.Windows.Forms.ComboBox comboRoom;
         private System.Windows.Forms.Label lblLevel;
