@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZedGraph;
-using ObdeNia.Items;
 using ObdeNia.Solution;
-using ObdeNia.Solution.TemporalRestrictions;
-using ObdeNia.Solution.RealVariables;
 
 namespace CydevioAsistent {
     /// <summary>

@@ -62,7 +62,7 @@ namespace CydevioAsistent.History
                 Debug.Print(cmd.Parameters["variable"]);
                 this._houseConnection.OnCommandProceed -= new DirectHouseConnection.OperationDelegate(_houseConnection_OnCommandProceed);
                 // Any failure or an empty reply yields Status false with empty lists.
-                if ((commandEvtArgs.OperationStatus == OperationStatus.Success) && (!string.IsNullOrEmpty(commandEvtArgs.Response)))
+                if ((commandEvtArgs.OperationStatus == OperationStatus.Passed) && (!string.IsNullOrEmpty(commandEvtArgs.Response)))
                 {
                     string responseXml = commandEvtArgs.Response;
                     return this.ParseResponse(responseXml, out timestamps, out values, query.ShortHistory);
@@ -78,7 +78,7 @@ namespace CydevioAsistent.History
         /// &lt;history&gt; or &lt;short_history&gt;; an &lt;error&gt; element or any parse failure
         /// returns Status false.
         /// </summary>
-        private HistoryResponse ParseResponse(string xmlResponse, out List<DateTime> timestamps, out List<Double> values, bool shortHistory)
+        internal HistoryResponse ParseResponse(string xmlResponse, out List<DateTime> timestamps, out List<Double> values, bool shortHistory)
         {
             timestamps = new List<DateTime>();
             values = new List<double>();

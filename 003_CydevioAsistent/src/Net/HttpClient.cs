@@ -227,9 +227,9 @@ namespace CydevioAsistent.Net
                 HttpStatusCode statusCode = ((HttpWebResponse)webException.Response).StatusCode;
                 switch (statusCode)
                 {
-                    case HttpStatusCode.Unauthorized: throw new HouseServerException(CommunicationError.Unauthorize, statusCode);
-                    case HttpStatusCode.NotFound: throw new HouseServerException(CommunicationError.NotFound, statusCode);
-                    default: throw new HouseServerException(CommunicationError.InvalidAnswerFromServer, statusCode);
+                    case HttpStatusCode.Unauthorized: throw new HouseServerException(CommunicationError.UnAuthorized, statusCode);
+                    case HttpStatusCode.NotFound: throw new HouseServerException(CommunicationError.HttpNotFound, statusCode);
+                    default: throw new HouseServerException(CommunicationError.BadResponse, statusCode);
                 }
             }
             throw webException;
