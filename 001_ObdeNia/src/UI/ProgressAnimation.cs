@@ -108,6 +108,8 @@ namespace ObdeNia.UI
       {
         this.components.Dispose();
       }
+      // Under Mono a tick after the handle is gone would BeginInvoke on a closed form.
+      if (disposing) this.animationTimer.Dispose();
       base.Dispose(disposing);
     }
 
