@@ -56,23 +56,23 @@ namespace CydevioAsistent
         private void btnSave_Click(object sender, EventArgs e)
         {
             if (txtName.Text == string.Empty) return;
-            if (listHouses.SelectedIndex < 0)
-            {
-                CydevioHouse n = new CydevioHouse();
-                n.Directory = Path.Combine(WorkspaceSettings.HousePath, txtName.Text);
-                Directory.CreateDirectory(n.Directory);
-                houses.Add(n);
-                listHouses.Items.Add(txtName.Text);
-                listHouses.SelectedIndex = houses.Count - 1;
-            }
-            CydevioHouse h = houses[listHouses.SelectedIndex];
+            int i = listHouses.SelectedIndex;
+            CydevioHouse h = i < 0 ? new CydevioHouse() : houses[i];
             h.Name = txtName.Text;
             h.Address = txtAddress.Text;
             h.User = txtUser.Text;
             h.Password = txtPassword.Text;
             h.DirectMode = checkDirectMode.Checked;
+            if (i < 0)
+            {
+                h.Directory = Path.Combine(WorkspaceSettings.HousePath, h.Name);
+                houses.Add(h);
+                listHouses.Items.Add(h.Name);
+                listHouses.SelectedIndex = houses.Count - 1;
+            }
+            else
+                listHouses.Items[i] = h.Name;
             h.Save();
-            listHouses.Items[listHouses.SelectedIndex] = h.Name;
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
