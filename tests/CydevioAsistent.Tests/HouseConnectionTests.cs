@@ -1,22 +1,25 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Xml.Linq;
 using CydevioAsistent.History;
 using CydevioAsistent.Net;
 using HouseStandIn;
 using ObdeNia;
+using ObdeNia.Compiler;
 using ObdeNia.Solution;
 using Xunit;
 
 namespace CydevioAsistent.Tests
 {
     /// <summary>
-    /// The assistant's connection against the stand-in house, which serves an SD folder laid out
-    /// as the designer's build leaves it.
+    /// The assistant's connection against the stand-in house, which serves the SD folder of a
+    /// project built as the designer builds it.
     /// </summary>
     public class HouseConnectionTests : IDisposable
     {
@@ -27,24 +30,33 @@ namespace CydevioAsistent.Tests
         public HouseConnectionTests()
         {
             TempFileSystem.Init();
-            proj = Path.Combine(TempFileSystem.Root, "SD", "web", "proj");
-            Directory.CreateDirectory(proj);
-            CydevioSolution sol = new CydevioSolution { Name = "House", SolutionPath = TempFileSystem.Root };
+            string path = Path.Combine(TempFileSystem.Root, "House");
+            proj = Path.Combine(path, "SD", "web", "proj");
+            Directory.CreateDirectory(path);
+            CydevioSolution sol = new CydevioSolution { Name = "House", SolutionPath = path, UniqueIdentifier = "0123456789" };
             sol.AddLevel(new CydevioLevel("Ground", true, 0) { Parent = sol });
             sol.SetActiveLevel("Ground");
-            Assert.True(sol.SaveToFile(Path.Combine(proj, "project.cydevio")));
-            File.WriteAllText(Path.Combine(proj, "data.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><data>"
-                + "<variable name=\"Room1.Temperature\" category=\"room\" value=\"21.5\" type=\"float\" access=\"PUS\" structure_id=\"0\" offset=\"0\" />"
-                + "<variable name=\"Room1.Light\" category=\"room\" value=\"0\" type=\"bool\" access=\"PUS\" structure_id=\"0\" offset=\"4\" /></data>");
+            foreach (string file in new[] { "system.xml", "device.xml" })
+            {
+                CydevioComponent kc = new CydevioComponent(new Point(10, 10), file, sol.GetFreeDtID(file));
+                kc.Name = sol.GetFreeName(kc.Name);
+                sol.ActiveLevel.AddComponent(kc);
+            }
+            sol.ActiveLevel.Components.Last().GetVariable("Bus").Value = "System.Bus";
+            Assert.True(sol.SaveToFile());
+            // As the designer's Build All does it.
+            Action<CompilerMessage> msg = m => { };
+            Assert.True(CydevioCompiler.Compile(sol, msg) && CydevioCompiler.GiveAddress(sol, msg) && CydevioCompiler.ExportBinary(sol, msg));
 
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            server = new HouseServer(Path.Combine(TempFileSystem.Root, "SD"), port, ToolFunc.DirectAsistentEncode("owner", "secret"));
+            server = new HouseServer(Path.Combine(path, "SD"), port, ToolFunc.DirectAsistentEncode("owner", "secret"));
             server.Start();
 
-            // Events go to the creating thread's context; the test thread has none of its own.
+            // The connection posts its events to the creating thread's context; xunit's own one
+            // could wait for a free test thread while this one waits for the event.
             SynchronizationContext.SetSynchronizationContext(null);
             house = new CydevioHouse { Name = "House", Directory = Path.Combine(TempFileSystem.Root, "house"), Address = "127.0.0.1:" + port, User = "owner", Password = "secret", DirectMode = true };
             house.HouseConnection = new DirectHouseConnection(house);
@@ -88,11 +100,12 @@ namespace CydevioAsistent.Tests
         [Fact]
         public void PollAllThenChangesOnly()
         {
-            Assert.Equal(new Dictionary<string, string> { { "Room1.Temperature", "21.5" }, { "Room1.Light", "0" } }, Poll(false));
+            var data = XDocument.Load(Path.Combine(proj, "data.xml")).Root.Elements("variable");
+            Assert.Equal(data.ToDictionary(e => (string)e.Attribute("name"), e => (string)e.Attribute("value")), Poll(false));
             string error;
-            Assert.True(house.HouseConnection.SetVariableNoThread("Room1.Light", "1", out error));
+            Assert.True(house.HouseConnection.SetVariableNoThread("Input.Counter", "5", out error));
 
-            Assert.Equal(new Dictionary<string, string> { { "Room1.Light", "1" } }, Poll(true));
+            Assert.Equal(new Dictionary<string, string> { { "Input.Counter", "5" } }, Poll(true));
             Assert.Empty(Poll(true));
         }
 
@@ -100,10 +113,10 @@ namespace CydevioAsistent.Tests
         public void SetValueIsEchoed()
         {
             DirectHouseConnection c = house.HouseConnection;
-            var args = Wait<VariableSentEventArgs>(h => c.OnVariableProcessed += h, () => c.SetVariable("Room1.Temperature", "23.5"));
+            var args = Wait<VariableSentEventArgs>(h => c.OnVariableProcessed += h, () => c.SetVariable("Input.Counter", "7"));
 
             Assert.Equal(OperationStatus.Passed, args.OperationStatus);
-            Assert.Equal("23.5", args.ReceivedValue);
+            Assert.Equal("7", args.ReceivedValue);
         }
 
         [Fact]
@@ -112,16 +125,16 @@ namespace CydevioAsistent.Tests
             house.DirectMode = false;
             house.HouseConnection = new DirectHouseConnection(house);
             string error;
-            house.HouseConnection.SetVariableNoThread("Room1.Temperature", "22", out error);
-            house.HouseConnection.SetVariableNoThread("Room1.Temperature", "22.5", out error);
+            house.HouseConnection.SetVariableNoThread("Input.Counter", "3", out error);
+            house.HouseConnection.SetVariableNoThread("Input.Counter", "4", out error);
 
             List<DateTime> timestamps;
             List<double> values;
-            HistoryQuery query = new HistoryQuery { VariableName = "Room1.Temperature", StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) };
+            HistoryQuery query = new HistoryQuery { VariableName = "Input.Counter", StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) };
             HistoryResponse response = new HistoryManager(house.HouseConnection).GetVariableHistory(query, out timestamps, out values);
 
             Assert.True(response.Status);
-            Assert.Equal(new[] { 22, 22.5 }, values);
+            Assert.Equal(new double[] { 3, 4 }, values);
             Assert.Equal(2, timestamps.Count(t => (DateTime.Now - t).TotalMinutes < 1));
         }
 
