@@ -56,6 +56,7 @@ namespace GalroNix.Tests
         [Fact]
         public void DesignerStartsWithToolWindowsAndBuildsProjectOfBuildSwitch()
         {
+            TempFileSystem.Free(); // the form makes its own
             MainForm form = new MainForm();
             var shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType()).ToList();
             Assert.Contains(typeof(ToolBoxWindow), shown);
