@@ -26,6 +26,7 @@ namespace CydevioAsistent.Tests
         private readonly string proj;
         private readonly HouseServer server;
         private readonly CydevioHouse house;
+        private readonly CydevioSolution sol;
 
         public HouseConnectionTests()
         {
@@ -33,7 +34,7 @@ namespace CydevioAsistent.Tests
             string path = Path.Combine(TempFileSystem.Root, "House");
             proj = Path.Combine(path, "SD", "web", "proj");
             Directory.CreateDirectory(path);
-            CydevioSolution sol = new CydevioSolution { Name = "House", SolutionPath = path, UniqueIdentifier = "0123456789" };
+            sol = new CydevioSolution { Name = "House", SolutionPath = path, UniqueIdentifier = "0123456789" };
             sol.AddLevel(new CydevioLevel("Ground", true, 0) { Parent = sol });
             sol.SetActiveLevel("Ground");
             foreach (string file in new[] { "system.xml", "device.xml" })
@@ -147,6 +148,22 @@ namespace CydevioAsistent.Tests
 
             Assert.Equal(OperationStatus.Failed, args.OperationStatus);
             Assert.Equal(CommunicationError.UnAuthorized, ((HouseServerException)args.Exception).CommunicationError);
+        }
+
+        [Fact]
+        public void HouseKeepsGroupsAndGraphSettings()
+        {
+            CydevioVariable counter = sol.GetVariable("Input.Counter");
+            house.ReplaceGroup(null, new GraphGroup { Title = "Counters", Variables = { counter } });
+            VariableGraphSetting setting = house.GetVaribleGraphSetting(counter);
+            setting.Title = "Count";
+            house.SetVariableGraphSettings(counter, setting);
+
+            CydevioHouse loaded = CydevioHouse.Load(house.Directory);
+            loaded.FullLoad(sol);
+            Assert.Equal("secret", loaded.Password);
+            Assert.Same(counter, loaded.GraphGroups.Single().Variables.Single());
+            Assert.Equal("Count", loaded.GetVaribleGraphSetting(counter).Title);
         }
     }
 }
