@@ -93,10 +93,10 @@ namespace CydevioAsistent.Net
             {
                 try
                 {
-                    var responseStrm = Fetch(preAuthenticate);
                     // Replies are read as windows-1250; a different server code page would garble
                     // non-ASCII text.
-                    responseStr = new StreamReader(responseStrm, encoding).ReadToEnd();
+                    using (var responseStrm = Fetch(preAuthenticate))
+                        responseStr = new StreamReader(responseStrm, encoding).ReadToEnd();
                     if (!responseStr.StartsWith("!NOK"))
                         return responseStr;
                 }
