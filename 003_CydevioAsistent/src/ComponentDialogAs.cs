@@ -196,7 +196,7 @@ public class ComponentDialogAs : Form {
         VariableControl.PlaceVariables(Variables, doc.Root, this.variablesTableF, new Func<CydevioVariable, VariableControl>(this.PrepareVariableControlF), true);
 
         
-        if (this.EdComponent.Properties.Class == ComponentClass.FT && this.EdComponent.Base.Address > -1) {
+        if (this.EdComponent.Properties.Class == ComponentClass.Device && this.EdComponent.Base.Address > -1) {
             ListViewItem l1 = new ListViewItem(Loc.W("txtDeviceAddress"));
             l1.SubItems.Add(this.EdComponent.Base.Address.ToString());
             this.listViewInformations.Items.Add(l1);
@@ -438,11 +438,11 @@ public class ComponentDialogAs : Form {
                 if (vc.Variable != null) {
                     vname = vc.Variable.Name;
                     // A hidden control with empty text counts as unset and fails validation.
-                    if (vc.Type == VariableControl.ControlType.Hidden && String.IsNullOrEmpty(vc.Text)) {
+                    if (vc.Type == VariableControl.ControlType.MultiChoise && String.IsNullOrEmpty(vc.Text)) {
                         msg = Loc.W("errMsgMustBeSet");
                         ok = false;
                     }
-                    else if (vc.Type == VariableControl.ControlType.DateTimePicker) {
+                    else if (vc.Type == VariableControl.ControlType.DateTime) {
                         // Date and time values are stored as seconds, not as the displayed text.
                         ok = StoreValue(vname, ObdeNia.ToolFunc.DateTimeToSeconds(vc.DateTime).ToString(), out msg);
                     }

@@ -8,7 +8,6 @@ using System.Threading;
 using ObdeNia.Solution;
 using ObdeNia;
 using ObdeNia.ErroLogger;
-using ObdeNia.Glob;
 
 namespace CydevioAsistent
 {
@@ -111,15 +110,15 @@ namespace CydevioAsistent
 
     private void InitializePlotSurface()
     {
-      Scale.Default.FormatYearMonth = "yyyy";
-      Scale.Default.FormatMonthMonth = "M. yyyy";
-      Scale.Default.FormatDayDay = "d.M.";
-      Scale.Default.FormatDayHour = "d.M.";
-      Scale.Default.FormatHourHour = "d.M. HH:mm";
-      Scale.Default.FormatHourMinute = "d.M. HH:mm";
-      Scale.Default.FormatMinuteMinute = "d.M. HH:mm";
-      Scale.Default.FormatMinuteSecond = "d.M. HH:mm";
-      Scale.Default.FormatSecondSecond = "d.M. HH:mm:ss";
+      ZedGraph.Scale.Default.FormatYearMonth = "yyyy";
+      ZedGraph.Scale.Default.FormatMonthMonth = "M. yyyy";
+      ZedGraph.Scale.Default.FormatDayDay = "d.M.";
+      ZedGraph.Scale.Default.FormatDayHour = "d.M.";
+      ZedGraph.Scale.Default.FormatHourHour = "d.M. HH:mm";
+      ZedGraph.Scale.Default.FormatHourMinute = "d.M. HH:mm";
+      ZedGraph.Scale.Default.FormatMinuteMinute = "d.M. HH:mm";
+      ZedGraph.Scale.Default.FormatMinuteSecond = "d.M. HH:mm";
+      ZedGraph.Scale.Default.FormatSecondSecond = "d.M. HH:mm:ss";
       //
       // plotSurface
       // 

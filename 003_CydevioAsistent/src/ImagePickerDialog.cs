@@ -11,7 +11,7 @@ namespace CydevioAsistent
     /// </summary>
     public partial class ImagePickerDialog : Form
     {
-        public int SelectedValue;
+        public int SelectedValue { get; set; }
 
         public ImagePickerDialog(Image strip, int frameWidth, int gap)
         {

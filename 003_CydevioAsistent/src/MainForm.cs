@@ -118,10 +118,10 @@ namespace CydevioAsistent {
 
 	private void MainForm_KeyDown(object sender, KeyEventArgs e) {
 	  if (e.KeyCode == Keys.Home && e.Alt && e.Control) { 
-		this.SwitchRole(AccessRole.Engineer);
+		this.SwitchRole(AccessRole.Service);
 	  }
 	  if (e.KeyCode == Keys.End && e.Alt && e.Control) {
-		this.SwitchRole(AccessRole.Viewer);
+		this.SwitchRole(AccessRole.User);
 	  }
 	}
 	
@@ -245,21 +245,21 @@ namespace CydevioAsistent {
 
 	  solution.SetViewable(activeRole);
 	  house.HouseConnection.AccessRole = activeRole;
-	  if (activeRole != AccessRole.Engineer) {
+	  if (activeRole != AccessRole.Service) {
 		// Leaving engineer mode closes every service dialog so none remains open in viewer mode.
 		CloseOpenedComponents();
 	  }
 	  this.UpdateUI();
 
-	  if (activeRole == AccessRole.Engineer)
+	  if (activeRole == AccessRole.Service)
 		MessageBox.Show(Loc.W("informationServiceModeEnabled"), Loc.W("txtWarning"), MessageBoxButtons.OK);
 	   else
 		MessageBox.Show(Loc.W("informationServiceModeDisabled"), Loc.W("txtMessage"), MessageBoxButtons.OK);
 	}
 
 	private void NavigateLevel(NavigationDirection direct) {
-	  if (direct == NavigationDirection.Previous) solution.PreviousLevel(activeRole == AccessRole.Engineer);
-	  if (direct == NavigationDirection.Next) solution.NextLevel(activeRole == AccessRole.Engineer);
+	  if (direct == NavigationDirection.Previous) solution.PreviousLevel(activeRole == AccessRole.Service);
+	  if (direct == NavigationDirection.Next) solution.NextLevel(activeRole == AccessRole.Service);
 
 	  this.UpdateLevelMenu();
 	  this.UpdateUI();
@@ -439,7 +439,7 @@ namespace CydevioAsistent {
 		}
 
 	  // Service item
-	  if (activeRole == AccessRole.Engineer) {
+	  if (activeRole == AccessRole.Service) {
 		bServiceFeature = true;
 		mnServiceSetting.Visible = bServiceFeature;
 	  }
@@ -514,7 +514,7 @@ namespace CydevioAsistent {
 	  this.HideProgressControl();
 
 	  var oe = (OperationEventArgs)e;
-	  if (oe.OperationStatus == OperationStatus.operationFailed) { 
+	  if (oe.OperationStatus == OperationStatus.Failed) { 
 		ShowErrorFromEventArgs(oe);
 	  } else {
 		statusBarStatus.Text = "Opening Solution";
@@ -600,7 +600,7 @@ namespace CydevioAsistent {
 
 	private void houseConnection_OnAllVariableListReceived(object sender, EventArgs e) {
 	  var oe = (VariableListEventArgs)e;
-	  if (oe.OperationStatus == OperationStatus.operationFailed) {
+	  if (oe.OperationStatus == OperationStatus.Failed) {
 		if (this.allowShowError) ShowErrorFromEventArgs(oe);
 	  } else {
 		if (solution != null) {
@@ -734,7 +734,7 @@ namespace CydevioAsistent {
 
 	  var oe = (VariableSentEventArgs)e;
 	  this.HideProgressControl();
-	  if (oe.OperationStatus == OperationStatus.operationFailed) {
+	  if (oe.OperationStatus == OperationStatus.Failed) {
 		ShowErrorFromEventArgs(oe);
 	  } else {
 		// An unknown variable name falls back to an empty variable, so the later assignment then
@@ -767,7 +767,7 @@ namespace CydevioAsistent {
 	private bool OpenSolution() {
 	  // Every opened solution starts in viewer mode, regardless of the role used with the previous
 	  // house.
-	  activeRole = AccessRole.Viewer;
+	  activeRole = AccessRole.User;
 
 	int yrloadfile;
 	int nrloadfile;
@@ -802,7 +802,7 @@ namespace CydevioAsistent {
 		}
 		// With no saved startup level the first level listed for the viewer role is used.
 		if (house.StartupLevel == string.Empty)
-		  house.StartupLevel = solution.ListLevelsNames(activeRole == AccessRole.Engineer)[0];
+		  house.StartupLevel = solution.ListLevelsNames(activeRole == AccessRole.Service)[0];
 
 		AllowEdit = false;
 		solution.SetActiveLevel(house.StartupLevel);
@@ -860,8 +860,8 @@ namespace CydevioAsistent {
 	  if (solution != null) {
 		Text = house.Name + " - " + Application.ProductName;
 		b = true;
-		btnNextLevel.ToolTipText = solution.NextLevelName(activeRole == AccessRole.Engineer);
-		btnPreviousLevel.ToolTipText = solution.PreviousLevelName(activeRole == AccessRole.Engineer);
+		btnNextLevel.ToolTipText = solution.NextLevelName(activeRole == AccessRole.Service);
+		btnPreviousLevel.ToolTipText = solution.PreviousLevelName(activeRole == AccessRole.Service);
 		mainCanvas.Canvas.Size = Zoom.Instance.Calc(solution.ActiveLevel.Size);
 		CanvasRepaint();
 	  } else {
@@ -894,7 +894,7 @@ namespace CydevioAsistent {
 	private void UpdateLevelMenu() {
 	  mnGotoLevel.Enabled = false;
 	  mnGotoLevel.DropDownItems.Clear();
-	  foreach (string s in solution.ListLevelsNames(activeRole == AccessRole.Engineer)) {
+	  foreach (string s in solution.ListLevelsNames(activeRole == AccessRole.Service)) {
 		var item = new ToolStripMenuItem(s, null, menuLevelItem_Click);
 		if (s == solution.ActiveLevel.Name) item.Checked = true;
 		mnGotoLevel.DropDownItems.Add(item);
