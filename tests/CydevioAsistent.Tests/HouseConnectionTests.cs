@@ -21,7 +21,7 @@ namespace CydevioAsistent.Tests
     /// The assistant's connection against the stand-in house, which serves the SD folder of a
     /// project built as the designer builds it.
     /// </summary>
-    public class HouseConnectionTests : IDisposable
+    public partial class HouseConnectionTests : IDisposable
     {
         private readonly string proj;
         private readonly HouseServer server;
