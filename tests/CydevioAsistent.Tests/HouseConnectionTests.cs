@@ -53,7 +53,7 @@ namespace CydevioAsistent.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            server = new HouseServer(Path.Combine(path, "SD"), port, ToolFunc.DirectAsistentEncode("owner", "secret"));
+            server = new HouseServer(Path.Combine(path, "SD"), port, ToolFunc.DirectAsistentEncode("owner", "secret"), false);
             server.Start();
 
             // The connection posts its events to the creating thread's context; xunit's own one
@@ -105,6 +105,8 @@ namespace CydevioAsistent.Tests
             Assert.Equal(data.ToDictionary(e => (string)e.Attribute("name"), e => (string)e.Attribute("value")), Poll(false));
             string error;
             Assert.True(house.HouseConnection.SetVariableNoThread("Input.Counter", "5", out error));
+            // The service dialog's names= read does not count as this client's previous call.
+            house.HouseConnection.ReceiveComponentVariablesDirect(sol.ActiveLevel.Components.Last());
 
             Assert.Equal(new Dictionary<string, string> { { "Input.Counter", "5" } }, Poll(true));
             Assert.Empty(Poll(true));
@@ -137,6 +139,19 @@ namespace CydevioAsistent.Tests
             Assert.True(response.Status);
             Assert.Equal(new double[] { 3, 4 }, values);
             Assert.Equal(2, timestamps.Count(t => (DateTime.Now - t).TotalMinutes < 1));
+        }
+
+        [Fact]
+        public void DirectHouseSendsCalendarsAsJson()
+        {
+            server.Stop();
+            HouseServer direct = new HouseServer(Path.Combine(proj, "..", ".."), new Uri("http://" + house.Address).Port, ToolFunc.DirectAsistentEncode("owner", "secret"), true);
+            direct.Start();
+            CalendarLibrary calendars = new CalendarLibrary();
+            calendars.ExtractCalendar("_CALENDAR_03", Poll(false)["_CALENDAR_03"], true);
+            direct.Stop();
+
+            Assert.EndsWith("03", calendars.GetCalendar(3).CStyleName);
         }
 
         [Fact]

@@ -4,13 +4,12 @@ using System.Reflection;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
-[assembly: Xunit.TestFramework("GalroNix.Tests.TestSetup", "GalroNix.Tests")]
-
-namespace GalroNix.Tests
+namespace Tests
 {
     /// <summary>
-    /// Runs before any test: the test app domain's base directory has no trailing separator,
-    /// which Glob needs to find lang/ and data/ beside the assembly as a program does.
+    /// The test framework of every test project (tests/Directory.Build.props). Runs before any
+    /// test: the test app domain's base directory has no trailing separator, which Glob needs to
+    /// find lang/ and data/ beside the assembly as a program does.
     /// </summary>
     public class TestSetup : XunitTestFramework
     {
