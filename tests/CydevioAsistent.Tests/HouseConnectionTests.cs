@@ -13,6 +13,7 @@ using HouseStandIn;
 using ObdeNia;
 using ObdeNia.Compiler;
 using ObdeNia.Solution;
+using Tests;
 using Xunit;
 
 namespace CydevioAsistent.Tests
@@ -37,13 +38,8 @@ namespace CydevioAsistent.Tests
             sol = new CydevioSolution { Name = "House", SolutionPath = path, UniqueIdentifier = "0123456789" };
             sol.AddLevel(new CydevioLevel("Ground", true, 0) { Parent = sol });
             sol.SetActiveLevel("Ground");
-            foreach (string file in new[] { "system.xml", "device.xml" })
-            {
-                CydevioComponent kc = new CydevioComponent(new Point(10, 10), file, sol.GetFreeDtID(file));
-                kc.Name = sol.GetFreeName(kc.Name);
-                sol.ActiveLevel.AddComponent(kc);
-            }
-            sol.ActiveLevel.Components.Last().GetVariable("Bus").Value = "System.Bus";
+            TestProject.Place(sol, "system.xml");
+            TestProject.Place(sol, "device.xml").GetVariable("Bus").Value = "System.Bus";
             Assert.True(sol.SaveToFile());
             // As the designer's Build All does it.
             Action<CompilerMessage> msg = m => { };

@@ -9,6 +9,7 @@ using ObdeNia;
 using ObdeNia.Compiler;
 using ObdeNia.Solution;
 using Xunit;
+using static Tests.TestProject;
 
 namespace GalroNix.Tests
 {
@@ -37,13 +38,6 @@ namespace GalroNix.Tests
             return sol;
         }
 
-        private static CydevioComponent Place(CydevioSolution sol, string file)
-        {
-            CydevioComponent kc = new CydevioComponent(new Point(10, 10), file, sol.GetFreeDtID(file));
-            kc.Name = sol.GetFreeName(kc.Name);
-            sol.ActiveLevel.AddComponent(kc);
-            return sol.ActiveLevel.Components.Last();
-        }
 
         /// <summary>Shows a dialog without a message loop and presses its OK button.</summary>
         private static DialogResult PressOK(Form dialog)

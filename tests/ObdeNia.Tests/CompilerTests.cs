@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using ObdeNia.Compiler;
 using ObdeNia.Solution;
 using Xunit;
+using static Tests.TestProject;
 
 namespace ObdeNia.Tests
 {
@@ -24,13 +25,6 @@ namespace ObdeNia.Tests
             TempFileSystem.Free();
         }
 
-        private static CydevioComponent Place(CydevioSolution sol, string file)
-        {
-            CydevioComponent kc = new CydevioComponent(new Point(10, 10), file, sol.GetFreeDtID(file));
-            kc.Name = sol.GetFreeName(kc.Name);
-            sol.ActiveLevel.AddComponent(kc);
-            return sol.ActiveLevel.Components.Last();
-        }
 
         /// <summary>A control unit, a device on its bus and a driver on its branch, saved.</summary>
         private static CydevioSolution NewProject()

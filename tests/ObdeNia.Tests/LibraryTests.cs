@@ -6,6 +6,7 @@ using ObdeNia.Calendar;
 using ObdeNia.MyMath;
 using ObdeNia.Solution;
 using Xunit;
+using static Tests.TestProject;
 
 namespace ObdeNia.Tests
 {
@@ -21,13 +22,6 @@ namespace ObdeNia.Tests
             TempFileSystem.Free();
         }
 
-        private static CydevioComponent Place(CydevioSolution sol, string file)
-        {
-            CydevioComponent kc = new CydevioComponent(new Point(10, 10), file, sol.GetFreeDtID(file));
-            kc.Name = sol.GetFreeName(kc.Name);
-            sol.ActiveLevel.AddComponent(kc);
-            return sol.ActiveLevel.Components.Last();
-        }
 
         [Fact]
         public void SolutionSavesAndLoadsCydevioFile()
