@@ -1021,19 +1021,34 @@ namespace GalroNix
                 stval = BravoRix.GetEnumName(kv.ValueType, stval);
                 fRealVal = BravoRix.GetEnumValue(kv.ValueType, stval);
 
+            }
+            // Types are checked as in GrabPropertyDialog.StoreValue: colour and image or font by
+            // name first, then the base types.
+            if(kv.ValueType.Name == "color") {
+                if(stval.Length == 0) message = Loc.W("errMsgMustBeSet");
+                else if(!ColorLibrary.Instance.IsValidColor(stval)) message = Loc.W("cemColorNotExists");
+                else result = true;
+            } else if(kv.ValueType.Name == "image" || kv.ValueType.Name == "font") {
+                if(stval.Length == 0) message = Loc.W("errMsgMustBeSet");
+                else result = true;
+            } else if(kv.ValueType.BaseType == "blob" || kv.ValueType.BaseType == "variable"
+                      || kv.ValueType.BaseType == "calendar" || kv.ValueType.Name == "datetime") {
+                result = true;
             } else if(kv.ValueType.BaseType == "bool") {
                 // A plain bool arrives as the localized text and is converted to its stored form.
                 // A bool with Requires holds a provider reference and is kept as typed.
                 if(!kv.ValueType.IsEnum && kv.Attributes.Requires == "")
                     stval = BravoRix.GetBoolEnumValue(stval);
-                else {
-					kv.Value = stval;
-                }
+                result = true;
+            } else if(BravoRix.IsNumeric(kv.ValueType) && kv.Attributes.Requires == "") {
+                result = BravoRix.CheckNumberType(fRealVal, kv.ValueType, true, out message);
+            } else if(kv.ValueType.BaseType == "string" || kv.ValueType.BaseType == "keystring") {
+                result = BravoRix.CheckStringType(fRealVal, kv.ValueType, out message);
+            } else if(kv.Attributes.Requires != "") {
+                result = true;
             }
-            
-            kv.Value = stval;
-            result = true;
 
+            if(result) kv.Value = stval;
             return result;
         }
 

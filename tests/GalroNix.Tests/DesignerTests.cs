@@ -100,6 +100,33 @@ namespace GalroNix.Tests
         }
 
         [Fact]
+        public void ComponentDialogRefusesTextForNumberAndKeepsOldValue()
+        {
+            MainForm.ActualSolution = NewSolution("House", dir);
+            CydevioComponent text = Place(MainForm.ActualSolution, "text.xml");
+            ComponentDialogAr dialog = new ComponentDialogAr(text, false, false);
+            dialog.Show();
+            ObdeNia.UI.VariableControl align = Controls(dialog).OfType<ObdeNia.UI.VariableControl>().Single(c => c.Variable != null && c.Variable.Name == "Align");
+            align.Text = "abc";
+
+            // The refusal is told in a message box; it is closed from its own message loop.
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+            closer.Start();
+            dialog.AcceptButton.PerformClick();
+            closer.Dispose();
+
+            Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(Color.Pink, align.BackColor);
+            Assert.Equal("0", text.GetVariable("Align").Value);
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
+        [Fact]
         public void LevelDialogWritesLevelOnOkOnly()
         {
             CydevioLevel level = new CydevioLevel("Ground", true, 0);
