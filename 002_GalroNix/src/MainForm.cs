@@ -37,6 +37,9 @@ namespace GalroNix
         private IntPtr nextClipboardViewer;
         public static CydevioSolution ActualSolution;
         private BuildDialog BuildDialog = null;
+        // In /build mode the compiler messages are written here as well; null in the designer.
+        private TextWriter buildLog = null;
+        private bool buildSucceeded;
         private bool PreventUpdate = false;
         private AccessRole PreviewRole = AccessRole.Architect;
         private int _moveIndex = 0;
@@ -587,11 +590,13 @@ namespace GalroNix
             // Saves before building, so the build works on what is on disk.
             SaveSolution();
             BuildDialog getBuildDialog = ShowNewBuildDialog();
+            Action<CompilerMessage> write = getBuildDialog.WriteCompileMessage;
+            if (buildLog != null) write += m => buildLog.WriteLine("{0}\t{1}\t{2}\t{3}", m.Type, m.Level, m.Component, m.Description);
             // msgMaker prefixes each compiler message's component name with the linked project's
             // NamePreposition. For the main project the prefix is empty, and then no space is
             // added.
             Func<string, Action<CompilerMessage>> msgMaker = prep => (CompilerMessage cm) =>
-                getBuildDialog.WriteCompileMessage(new CompilerMessage(cm.Description)
+                write(new CompilerMessage(cm.Description)
                 {
                     Component = (string.IsNullOrEmpty(prep) ? "" : prep + " ") + cm.Component,
                     Level = cm.Level,
@@ -620,8 +625,8 @@ namespace GalroNix
             // directly.
             ActualSolution.ReloadLinkedProjects();
 
-            if (ActualSolution.linkedProjects.All(s=> buildAll(s, msgMaker(s.NamePreposition)))) 
-                    buildAll(ActualSolution, msgMaker(""));
+            buildSucceeded = ActualSolution.linkedProjects.All(s=> buildAll(s, msgMaker(s.NamePreposition)))
+                    && buildAll(ActualSolution, msgMaker(""));
 
             UpdateUI();
 
@@ -2056,13 +2061,16 @@ namespace GalroNix
         }
 
         /// <summary>
-        /// Opens the file and runs a full build without starting a message loop.
+        /// Opens the file and runs a full build without starting a message loop, writing each
+        /// compiler message to log. Returns whether the build succeeded.
         /// </summary>
-        public void OpenSolutionAndBuild(string solution)
+        public bool OpenSolutionAndBuild(string solution, TextWriter log)
         {
             solution = Path.GetFullPath(solution);
-            if (!OpenSolution(solution, true, true)) return;
+            if (!OpenSolution(solution, true, true)) return false;
+            buildLog = log;
             mnBuildAll_Click(null, null);
+            return buildSucceeded;
         }
     }
     

@@ -65,9 +65,32 @@ namespace GalroNix.Tests
             Place(sol, "device.xml").GetVariable("Bus").Value = "System.Bus";
             Assert.True(sol.SaveToFile());
 
-            form.OpenSolutionAndBuild(Path.Combine(path, "House.cydevio"));
-            Assert.Equal("House", MainForm.ActualSolution.Name);
+            string output;
+            Assert.Equal(0, BuildSwitch(Path.Combine(path, "House.cydevio"), out output));
+            Assert.Contains("Request\t\t\t", output);
             Assert.True(File.Exists(Path.Combine(path, "SD", "server", "data.xml")));
+
+            sol.UniqueIdentifier = "0000000000";
+            Assert.True(sol.SaveToFile());
+            Assert.Equal(1, BuildSwitch(Path.Combine(path, "House.cydevio"), out output));
+            Assert.Contains("Error\t", output);
+        }
+
+        /// <summary>Runs GalroNix.exe /build as a user does; returns its exit code.</summary>
+        private static int BuildSwitch(string file, out string output)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "GalroNix.exe /build \"" + file + "\"")
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
         }
 
         [Fact]
