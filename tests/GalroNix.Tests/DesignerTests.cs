@@ -96,16 +96,11 @@ namespace GalroNix.Tests
         [Fact]
         public void NewProjectTakesNameFolderAndTemplateFromDialog()
         {
-            Glob.TemplatePath = Path.Combine(dir, "templates") + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(Glob.TemplatePath);
-            CydevioSolution template = NewSolution("Flat", dir);
-            template.Description = "Two rooms";
-            Assert.True(template.SaveToFile(Glob.TemplatePath + "flat.cydevio"));
-
+            // The template shipped in templates/ beside the executable.
             NewProjectDialog npd = new NewProjectDialog();
             ListViewItemTemplate item = (ListViewItemTemplate)npd.listViewTemplates.Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "Flat", "Two rooms" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
-            Assert.Equal(Glob.TemplatePath + "flat.cydevio", item.FileName);
+            Assert.Equal(new[] { "Basic", "A control unit and a room on one level" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(Glob.TemplatePath + "Basic.cydevio", item.FileName);
 
             npd.editProjectPath.Text = dir;
             npd.editProjectName.Text = " House ";
@@ -120,6 +115,7 @@ namespace GalroNix.Tests
             Directory.CreateDirectory(sol.SolutionPath);
             Assert.True(sol.SaveToFile());
             Assert.True(File.Exists(Path.Combine(dir, "House", "House.cydevio")));
+            Assert.Equal(new[] { "System", "Room" }, sol.ActiveLevel.Components.Select(c => c.Name));
         }
 
         [Fact]
