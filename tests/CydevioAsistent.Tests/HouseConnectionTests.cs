@@ -122,7 +122,6 @@ namespace CydevioAsistent.Tests
         public void HistoryAfterTwoSetsThroughServerCommand()
         {
             house.DirectMode = false;
-            house.HouseConnection = new DirectHouseConnection(house);
             string error;
             house.HouseConnection.SetVariableNoThread("Input.Counter", "3", out error);
             house.HouseConnection.SetVariableNoThread("Input.Counter", "4", out error);
@@ -138,14 +137,25 @@ namespace CydevioAsistent.Tests
         }
 
         [Fact]
-        public void DirectHouseSendsCalendarsAsJson()
+        public void DirectModeSetInSettingsReachesOpenHouseThatSendsCalendarsAsJson()
         {
             server.Stop();
             HouseServer direct = new HouseServer(Path.Combine(proj, "..", ".."), new Uri("http://" + house.Address).Port, ToolFunc.DirectAsistentEncode("owner", "secret"), true);
             direct.Start();
+            house.DirectMode = false;
+            house.HouseConnection = new DirectHouseConnection(house);
+            Directory.CreateDirectory(house.Directory);
+            WorkspaceSettings.SettingsFile = Path.Combine(TempFileSystem.Root, "settings.config");
+            SettingsDialog settings = new SettingsDialog(null, house);
+            ((System.Windows.Forms.CheckBox)settings.Controls.Find("checkDirectMode", true).Single()).Checked = true;
+            settings.Show();
+            settings.AcceptButton.PerformClick();
+
+            // As MainForm reads the calendars it polls.
             CalendarLibrary calendars = new CalendarLibrary();
-            calendars.ExtractCalendar("_CALENDAR_03", Poll(false)["_CALENDAR_03"], true);
+            calendars.ExtractCalendar("_CALENDAR_03", Poll(false)["_CALENDAR_03"], house.HouseConnection._directMode);
             direct.Stop();
+            settings.Dispose();
 
             Assert.EndsWith("03", calendars.GetCalendar(3).CStyleName);
         }

@@ -28,7 +28,8 @@ namespace CydevioAsistent.Net
         public event OperationDelegate OnVariableProcessed;
         public event OperationDelegate OnCommandProceed;
 
-        public bool _directMode;
+        // Read from the house on every use, so a change made in Settings reaches the open connection.
+        public bool _directMode { get { return _house.DirectMode; } }
         public CydevioSolution _solution;
         public AccessRole AccessRole;
         public ProgressControl ProgressControl;
@@ -42,7 +43,6 @@ namespace CydevioAsistent.Net
         public DirectHouseConnection(CydevioHouse house)
         {
             _house = house;
-            _directMode = house.DirectMode;
             _context = SynchronizationContext.Current ?? new SynchronizationContext();
         }
 
