@@ -333,6 +333,9 @@ namespace ObdeNia.Calendar
                 si += 2;
             }
 
+            // if single heating level -> skip padding byte
+            si += GaugeGlobals.LevelCount < 3 ? 1 : 0;
+
             // cydevioMaxCoolings
             for (int i = 0; i < Coolings.Length; i++)
             {
