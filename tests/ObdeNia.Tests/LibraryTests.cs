@@ -89,6 +89,19 @@ namespace ObdeNia.Tests
         }
 
         [Fact]
+        public void LastVisibleEdgeOfDayDragsTowardsEndOfDay()
+        {
+            WeekDay day = new WeekCalendar("Heating").Days[0];
+            DayEdge last = day.Edges[WeekDay.EDGE_COUNT_VISIBLE - 1];
+            int time = last.Time;
+
+            day.Select(new Point(last.X, last.Y));
+            day.Move(new Point(last.X + 40, last.Y + 1));
+
+            Assert.Equal(time + 15, last.Time);
+        }
+
+        [Fact]
         public void AccessRightsFollowRoleRules()
         {
             Assert.Equal("PuS", AccessRights.FromAccessString("pPusS").ToAccessString());

@@ -79,7 +79,7 @@ namespace ObdeNia.Calendar
                 // An edge may move only between its neighbours, or up to the end of the time scale
                 // for the last edge.
                 if (i > 0) minX = Edges[i - 1].X; else minX = GaugeGlobals.TimeStartX;
-                if (i < EDGE_COUNT-1) maxX = Edges[i + 1].X; else maxX = GaugeGlobals.TimeStartX + GaugeGlobals.TimeDistance * 95;
+                if (i < EDGE_COUNT_VISIBLE-1) maxX = Edges[i + 1].X; else maxX = GaugeGlobals.TimeStartX + GaugeGlobals.TimeDistance * 95;
                 if (Edges[i].Selected)
                 {
                     // The gap of one marker keeps an edge from settling on the time of the
