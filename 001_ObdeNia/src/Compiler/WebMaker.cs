@@ -1313,11 +1313,9 @@ namespace ObdeNia.Compiler
 				        	contents = File.ReadAllBytes(url);
 				        }
 				       	
-						// The CSS class is the bare file name without extension, which must agree
-						// with GetImgClassFromFile; unlike that method, diacritics and whitespace
-						// are not stripped here, so a file name containing them gets a class
-						// nothing in the page refers to.
-						string key = Path.GetFileNameWithoutExtension(url);
+						// The CSS class is the file name without extension, diacritics and
+						// whitespace, built by GetImgClassFromFile as in the page markup.
+						string key = GetImgClassFromFile(url);
 						string type = Path.GetExtension(url).Substring(1);
 						// SVG needs the svg+xml MIME subtype in a data URI; other extensions are
 						// passed through as image/<ext>.
