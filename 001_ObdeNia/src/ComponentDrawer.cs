@@ -853,9 +853,9 @@ namespace ObdeNia
             if (this.Component.Base.IsSelected) DrawSelectRectangle(position.X - width, position.Y - (int)(1), txtwidth, txtheight + (int)(1));
             // The prefix is drawn to the left of the position. Its width is stored apart from the
             // rest so that the component's bounds can extend leftwards.
-            Component.Properties.rectBefore = width;
+            Component.Properties.rectBefore = zoom.CalcOriginal(width);
             // The stored width leaves out the prefix part, because rectBefore already holds it.
-            Component.Properties.IconWidth = zoom.CalcOriginal(txtwidth) - width;
+            Component.Properties.IconWidth = zoom.CalcOriginal(txtwidth - width);
             Component.Properties.IconHeight = zoom.CalcOriginal(txtheight) + 1;
         }
 
