@@ -193,7 +193,10 @@ namespace ObdeNia
                 // ReadWrite sharing lets the file be read while another handle has it open.
                 using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    returnImage = Image.FromStream(fs);
+                    MemoryStream ms = new MemoryStream();
+                    fs.CopyTo(ms);
+                    ms.Position = 0;
+                    returnImage = Image.FromStream(ms);
                     fs.Close();
                 }
                 return returnImage;
