@@ -243,7 +243,7 @@ namespace ObdeNia.Solution
                     string stRealValue = BravoRix.GetEnumValue(ValueType, Value);
                     if (BravoRix.IsNumeric(ValueType))
                     {
-                        stRealValue = ParseNumeric(stRealValue).ToString();
+                        stRealValue = ParseNumeric(stRealValue).ToString(Glob.NumberFormat);
                     }
                     return stRealValue;
                 }
