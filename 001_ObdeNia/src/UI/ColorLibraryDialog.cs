@@ -24,6 +24,8 @@ namespace ObdeNia.UI
 
         private void listBoxColors_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxColors.SelectedItem == null)
+                return;
             _selectedName = listBoxColors.SelectedItem.ToString();
             UpdateSelection();
         }
