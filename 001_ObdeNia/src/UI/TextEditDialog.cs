@@ -64,7 +64,12 @@ namespace ObdeNia.UI
     {
       // ReadOnly is checked here because assigning Text in code ignores TextBox.ReadOnly. Any
       // selected text is kept, not replaced.
-      if (!ReadOnly) this.textEdit.Text = this.textEdit.Text.Insert(this.textEdit.SelectionStart, what);
+      if (!ReadOnly)
+      {
+        int pos = this.textEdit.SelectionStart;
+        this.textEdit.Text = this.textEdit.Text.Insert(pos, what);
+        this.textEdit.SelectionStart = pos + what.Length;
+      }
     }
 
     void BtnOKClick(object sender, EventArgs e)
