@@ -63,7 +63,7 @@ namespace ObdeNia.UI {
 		/// <summary>
 		/// Focus given to this control is passed on to the inner input.
 		/// </summary>
-		protected override void OnGotFocus(EventArgs e) { masterControl.Focus(); }
+		protected override void OnGotFocus(EventArgs e) { if (masterControl != null) masterControl.Focus(); }
 		
 		public string Text {
 			get { return masterControl.Text; }
@@ -177,7 +177,8 @@ namespace ObdeNia.UI {
 				if(!long.TryParse(value, NumberStyles.Number, Glob.NumberFormat, out sec))
 					sec=ToolFunc.DateTimeToSeconds(DateTime.Now);
 				DateTime dt=ToolFunc.SecondsToDateTime(sec);
-				dateTimePicker.Value=dt;
+				if(dt>=dateTimePicker.MinDate)
+					dateTimePicker.Value=dt;
 			}
 		}
 
@@ -439,7 +440,7 @@ namespace ObdeNia.UI {
 				            CydevioVariable kv = variables[e.Attribute("name").Value];
 				            vc=prepareVariableControl(kv);
 				            if(kv.ValueType.Multiline) rY = 4; //multiline variabilky
-				        }else if (e.Name == "variableSelect"&& asArchitekt) {
+				        }else if (e.Name == "variableSelect"&& asArchitekt && e.Attribute("name")!=null && variables.ContainsKey(e.Attribute("name").Value)) {
 				        	CydevioVariable kv = variables[e.Attribute("name").Value];
 				            vc=prepareVariableControl(kv);
 				        } else //nic z uvedeného
