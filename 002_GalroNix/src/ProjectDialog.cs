@@ -60,13 +60,13 @@ namespace GalroNix
 			DateTime dt, dtMin = DateTime.MinValue;
 			// Save and export times are tick counts from DateTime.MinValue; zero or less means
 			// never, shown as an empty box.
-			dt = dtMin.AddTicks(Project.LastSaveDateTime);
+			dt = dtMin.AddTicks(Math.Max(0L, Project.LastSaveDateTime));
 			if (Project.LastSaveDateTime > 0)
 				editLastSave.Text = dt.ToLongDateString() + " - " + dt.ToShortTimeString();
 			else
 				editLastSave.Text = "";
 			
-			dt = dtMin.AddTicks(Project.LastExportDateTime);
+			dt = dtMin.AddTicks(Math.Max(0L, Project.LastExportDateTime));
 			if (Project.LastExportDateTime > 0 ) 
 				editLastExport.Text = dt.ToLongDateString() + " - " + dt.ToShortTimeString();
 			else
