@@ -237,8 +237,7 @@ namespace GalroNix
 
             // Projects directory
             node = doc.CreateElement("setting");
-            // Save writes the projects folder here, but Load does not read it back into
-            // ProjectsPath.
+            // Save writes the projects folder here, and Load reads it back into ProjectsPath.
             node.SetAttribute("name", "ProjectsDir");
             node.SetAttribute("value", ProjectsPath);
             root.AppendChild(node);
@@ -340,6 +339,10 @@ namespace GalroNix
                 // Entries are appended to whatever RecentProjects already holds, in document
                 // order. The ten-entry limit is applied only when saving.
                 foreach (XmlNode node in list) RecentProjects.Add(ToolFunc.GetNodeAttribute(node, "value"));
+
+                // Projects directory
+                string projectsDir = ToolFunc.GetGenericAttribute(doc, "setting", "ProjectsDir", "value");
+                ProjectsPath = string.IsNullOrEmpty(projectsDir) ? null : projectsDir;
             }
             catch
             { }
