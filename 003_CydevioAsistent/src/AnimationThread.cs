@@ -37,7 +37,7 @@ namespace CydevioAsistent
         {
             // The flag is read at the top of each pass, so after Stop the loop can still finish
             // one sleep and one step before it ends.
-            while ( working )
+            while ( working && _mainThread == Thread.CurrentThread )
             {
                 Thread.Sleep( sleepTime );
                 // Listeners are notified only when Animate returns true, meaning the step
@@ -67,7 +67,8 @@ namespace CydevioAsistent
                     if ( item.Target is Control )
                     {
                         Control c = item.Target as Control;
-                        c.Invoke( item );
+                        try { c.Invoke( item ); }
+                        catch ( InvalidOperationException ) { if ( !c.IsDisposed && c.IsHandleCreated ) throw; }
                     }
                     else item();
                 }
