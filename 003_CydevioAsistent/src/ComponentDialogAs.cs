@@ -321,7 +321,7 @@ public class ComponentDialogAs : Form {
         else if (kv.ValueType.Name == "CalendarIndex") {
             // Int32.Parse throws if the stored calendar index is not an integer.
             var value = ObdeNia.CalendarLibrary.Instance.GetCalendar(Int32.Parse(kv.RuntimeValue));
-            vc = new VariableControl(kv, value.CStyleName);
+            vc = new VariableControl(kv, value.Name);
             vc.Readonly = true;
             vc.ShowInternalInfo = false;
             vc.AddButton("...", this.CalendarsButtonClicked);
