@@ -60,6 +60,7 @@ namespace CydevioAsistent
     private bool _onlyGraph = false;
     private bool _shortHistory = false;
     private bool canClose = true;
+    private bool closeRequested = false;
     private bool firstDraw = true;
 
 #endregion
@@ -162,16 +163,18 @@ namespace CydevioAsistent
 
     private void GraphDialog_FormClosing(object sender, FormClosingEventArgs e)
     {
-      // The timer is stopped and the handler is detached before waiting, so neither can start
+      // While a load is running, the close waits until the load has finished.
+      if (!canClose)
+      {
+        e.Cancel = true;
+        closeRequested = true;
+        return;
+      }
+      // The timer is stopped and the handler is detached, so neither can start
       // another load while the form is closing.
       refreshTimer.Change(Timeout.Infinite, Timeout.Infinite);
       _house.OnGroupUpdated -= new CydevioHouse.GroupsUpdated(house_OnGroupUpdated);
       Cursor = Cursors.WaitCursor;
-      // This busy-waits on the UI thread until LoadData sets canClose back to true. The timer is
-      // stopped first, so no new background load can start during the wait.
-      while (!canClose)
-      {
-      }
     }
 
     private void GraphDialog_Shown(object sender, EventArgs e)
@@ -191,7 +194,7 @@ namespace CydevioAsistent
       if (chkShortRefresh.Checked)
       {
         // The timer fires after 1 ms and then every 10 s. DoThreadWork runs on a thread-pool
-        // thread, so the UI work in LoadData is marshalled through InvokeIfRequired.
+        // thread and hands the load to the UI thread.
         refreshTimer.Change(1, 10000);
       }
       else
@@ -474,8 +477,8 @@ namespace CydevioAsistent
       {
         if (plotSurface.MasterPane.PaneList == null)
           return;
-        // FormClosing spins until this is true again, so every path out of the loading loop must
-        // reach the reset at the end of this method.
+        // FormClosing puts off the close until this is true again, so every path out of the loading
+        // loop must reach the reset in the finally block.
         canClose = false;
         if (statusUpdate)
           StatusUpdate(false);
@@ -483,8 +486,7 @@ namespace CydevioAsistent
         int cnt = plotSurface.MasterPane.PaneList.Count;
         for (int i = 0; i < cnt; i++)
         {
-          // The early return here and the one above skip the final redraw and the status restore,
-          // and they also skip resetting canClose.
+          // The early return here and the one above skip the final redraw and the status restore.
           if (plotSurface.MasterPane.PaneList == null)
             return;
           GraphInformation graphInfo = new GraphInformation();
@@ -560,10 +562,16 @@ namespace CydevioAsistent
         ErrorLog.Write(ex);
         SetStatusText("Error: HouseServerException");
       }
+      finally
+      {
+        canClose = true;
+      }
       DrawMasterPane();
       if (statusUpdate)
         StatusUpdate(true);
       canClose = true;
+      if (closeRequested)
+        BeginInvoke((MethodInvoker) Close);
     }
 
     private void DrawGraph(GraphInformation graphInfo)
@@ -716,12 +724,17 @@ namespace CydevioAsistent
     }
 
     /// <summary>
-    /// This runs on the timer thread. It loads short history without changing the cursor or the
+    /// This runs on the timer thread and hands the load to the UI thread, where it is skipped while
+    /// another load is running. It loads short history without changing the cursor or the
     /// enabled state of the controls.
     /// </summary>
     private void DoThreadWork(object status)
     {
-      LoadData(DateTime.Now, DateTime.Now, Glob.CydevioEpoch.AddSeconds(1), true, false);
+      BeginInvoke((MethodInvoker) delegate
+                                    {
+                                      if (canClose)
+                                        LoadData(DateTime.Now, DateTime.Now, Glob.CydevioEpoch.AddSeconds(1), true, false);
+                                    });
     }
 
     private void SetStatusText(string text)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CydevioAsistent.History;
 using CydevioAsistent.Net;
@@ -134,6 +135,27 @@ namespace CydevioAsistent.Tests
             Assert.True(response.Status);
             Assert.Equal(new double[] { 3, 4 }, values);
             Assert.Equal(2, timestamps.Count(t => (DateTime.Now - t).TotalMinutes < 1));
+        }
+
+        [Fact]
+        public void GraphClosedWhileLoadingClosesWhenLoadEnds()
+        {
+            house.DirectMode = false;
+            bool closed = false;
+            Thread ui = new Thread(() =>
+            {
+                GraphDialog graph = new GraphDialog(house, sol.GetVariable("Input.Counter"));
+                StatusStrip status = (StatusStrip)graph.Controls.Find("statusStripMain", true).Single();
+                // The user closes the dialog as soon as it tells that it is loading.
+                status.Items["lblStatus"].TextChanged += (o, e) => graph.BeginInvoke((MethodInvoker)graph.Close);
+                graph.FormClosed += (o, e) => closed = true;
+                Application.Run(graph);
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+
+            Assert.True(ui.Join(20000));
+            Assert.True(closed);
         }
 
         [Fact]
