@@ -138,6 +138,28 @@ namespace CydevioAsistent.Tests
         }
 
         [Fact]
+        public void HistoryReplyIsKeptWhenReplyOfAnotherGraphFollowsIt()
+        {
+            house.DirectMode = false;
+            DirectHouseConnection c = house.HouseConnection;
+            // A second graph sends the same request as soon as the first reply is in.
+            int replies = 0;
+            c.OnCommandProceed += (o, e) =>
+            {
+                ServerCommand first = ((CommandEventArgs)e).Command;
+                if (Interlocked.Increment(ref replies) == 1)
+                    c.ProceedCommand(new ServerCommand(first.Command) { Parameters = new Dictionary<string, string>(first.Parameters) });
+            };
+            HistoryQuery query = new HistoryQuery { VariableName = "Input.Counter", StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) };
+            List<DateTime> timestamps;
+            List<double> values;
+            var history = System.Threading.Tasks.Task.Run(() => new HistoryManager(c).GetVariableHistory(query, out timestamps, out values));
+
+            Assert.True(history.Wait(10000));
+            Assert.True(history.Result.Status);
+        }
+
+        [Fact]
         public void GraphClosedWhileLoadingClosesWhenLoadEnds()
         {
             house.DirectMode = false;

@@ -17,7 +17,9 @@ namespace CydevioAsistent.History
     {
         private DirectHouseConnection _houseConnection;
 
-        private CommandEventArgs commandEvtArgs;
+        private volatile CommandEventArgs commandEvtArgs;
+
+        private volatile ServerCommand pendingCommand;
 
         public HistoryManager(DirectHouseConnection houseConnection)
         {
@@ -26,7 +28,9 @@ namespace CydevioAsistent.History
 
         void _houseConnection_OnCommandProceed(object sender, EventArgs e)
         {
-            commandEvtArgs = (CommandEventArgs)e;
+            CommandEventArgs args = (CommandEventArgs)e;
+            if (args.Command == pendingCommand)
+                commandEvtArgs = args;
         }
 
         /// <summary>
@@ -43,15 +47,16 @@ namespace CydevioAsistent.History
                 values = new List<double>();
                 ServerCommand cmd = new ServerCommand(query.ShortHistory ? "GETSHORTHISTORY" : "GETLONGHISTORY");
                 cmd.Parameters.Add("variable", query.VariableName);
-                cmd.Parameters.Add("from", query.CydevioStartDate.ToString());
-                cmd.Parameters.Add("to", query.CydevioEndDate.ToString());
-                cmd.Parameters.Add("timestep", query.TimeStep.ToString());
+                cmd.Parameters.Add("from", query.CydevioStartDate.ToString(Glob.NumberFormat));
+                cmd.Parameters.Add("to", query.CydevioEndDate.ToString(Glob.NumberFormat));
+                cmd.Parameters.Add("timestep", query.TimeStep.ToString(Glob.NumberFormat));
                 cmd.Parameters.Add("average", query.Average ? "1" : "0");
                 cmd.Parameters.Add("skipinvalid", "1");
 
                 // Reset before subscribing so a stale reply from an earlier call cannot end the
                 // wait.
                 commandEvtArgs = null;
+                pendingCommand = cmd;
                 this._houseConnection.OnCommandProceed += new DirectHouseConnection.OperationDelegate(_houseConnection_OnCommandProceed);
                 _houseConnection.ProceedCommand(cmd);
                 // Compared by reference, so replies to other commands raised on the same event are
