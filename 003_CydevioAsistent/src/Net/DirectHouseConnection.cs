@@ -140,9 +140,9 @@ namespace CydevioAsistent.Net
         public HistoryResponse GetVariableHistoryDirect(HistoryQuery query, out List<DateTime> timestamps, out List<double> values)
         {
             string url = "history?variable=" + Uri.EscapeDataString(query.VariableName)
-                + "&from=" + query.CydevioStartDate.ToString()
-                + "&to=" + query.CydevioEndDate.ToString()
-                + "&timestep=" + query.TimeStep.ToString()
+                + "&from=" + query.CydevioStartDate.ToString(Glob.NumberFormat)
+                + "&to=" + query.CydevioEndDate.ToString(Glob.NumberFormat)
+                + "&timestep=" + query.TimeStep.ToString(Glob.NumberFormat)
                 + "&average=" + (query.Average ? "1" : "0")
                 + "&short=" + (query.ShortHistory ? "1" : "0");
             return new HistoryManager(this).ParseResponse(Client(url).Fetch2(true), out timestamps, out values, query.ShortHistory);
