@@ -141,11 +141,11 @@ public class ComponentDialogAs : Form {
                     DateTime now = DateTime.Now;
                     // Rounds the current time down to the tenth of a second and adds 1000 ms on
                     // odd seconds, so the loop wakes near even-second boundaries. Example: at
-                    // 13.470 s, dms2 = 400 + 1000 = 1400 and the sleep is 600 ms; at 12.470 s,
-                    // dms2 = 400 and the sleep is 1600 ms. The sleep is always between 101 and
+                    // 13.470 s, msInPeriod = 400 + 1000 = 1400 and the sleep is 600 ms; at 12.470 s,
+                    // msInPeriod = 400 and the sleep is 1600 ms. The sleep is always between 101 and
                     // 2000 ms.
-                    int dms2 = (((now.Millisecond / 100) * 100) + ((now.Second % 2) * 1000));
-                    Thread.Sleep(2000 - dms2);
+                    int msInPeriod = (((now.Millisecond / 100) * 100) + ((now.Second % 2) * 1000));
+                    Thread.Sleep(2000 - msInPeriod);
                 }
             });
             // Polling starts on Load, so the controls have window handles before the first

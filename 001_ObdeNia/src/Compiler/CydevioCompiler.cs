@@ -1140,11 +1140,11 @@ namespace ObdeNia.Compiler
 
             string filenameData = dirServer + "data.xml";
 
-            XmlTextWriter xsetXmlWriter = new XmlTextWriter(filenameData, System.Text.Encoding.UTF8);
-            xsetXmlWriter.Formatting = Formatting.Indented;
+            XmlTextWriter dataXmlWriter = new XmlTextWriter(filenameData, System.Text.Encoding.UTF8);
+            dataXmlWriter.Formatting = Formatting.Indented;
 
-            xsetXmlWriter.WriteStartDocument();
-            xsetXmlWriter.WriteStartElement("data");
+            dataXmlWriter.WriteStartDocument();
+            dataXmlWriter.WriteStartElement("data");
 
             //vars + components:
             List<string> ramListDriver = new List<string>();
@@ -1156,7 +1156,7 @@ namespace ObdeNia.Compiler
                 .Where(kc => kc.Properties.Class == ComponentClass.Driver && kc.RamSize > 0)
                 .OrderBy(kc => kc.Name)
                 .ToList()
-                .ForEach((kc, i) => WriteDriverStructure(kc, i, xsetXmlWriter, ramListDriver, flashListDriver, driverTable));
+                .ForEach((kc, i) => WriteDriverStructure(kc, i, dataXmlWriter, ramListDriver, flashListDriver, driverTable));
 
             List<string> ramListDevice = new List<string>();
             List<DriverStructItem> flashListDevice = new List<DriverStructItem>();
@@ -1165,7 +1165,7 @@ namespace ObdeNia.Compiler
                 .SelectMany(l => l.Components)
                 .Where(kc => kc.Properties.Class == ComponentClass.Device && kc.RamSize > 0)
                 .ToList()
-                .ForEach((kc, i) => WriteDeviceStructure(kc, i, xsetXmlWriter, ramListDevice, flashListDevice));
+                .ForEach((kc, i) => WriteDeviceStructure(kc, i, dataXmlWriter, ramListDevice, flashListDevice));
 
             List<string> ramListRoom = new List<string>();
             List<DriverStructItem> flashListRoom = new List<DriverStructItem>();
@@ -1210,7 +1210,7 @@ namespace ObdeNia.Compiler
 
             foreach (CydevioComponent kb in roomcs)
             {
-                WriteRoomStructure(kb, xsetXmlWriter, ramListRoom, flashListRoom);
+                WriteRoomStructure(kb, dataXmlWriter, ramListRoom, flashListRoom);
             }
 
             foreach (CydevioLevel level in Solution.Levels)
@@ -1219,14 +1219,14 @@ namespace ObdeNia.Compiler
                 {
                     if (kc.Properties.Class == ComponentClass.External || kc.Base.IsExternal)
                     {
-                        WriteExternalStructure(kc, xsetXmlWriter);
+                        WriteExternalStructure(kc, dataXmlWriter);
                     }
                 }
             }
 
-            WriteCalendars(xsetXmlWriter);
+            WriteCalendars(dataXmlWriter);
 
-            xsetXmlWriter.Close();
+            dataXmlWriter.Close();
 
             //dirty deed
             XDocument doc1 = XDocument.Load(filenameData);

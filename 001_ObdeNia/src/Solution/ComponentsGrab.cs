@@ -442,34 +442,34 @@ namespace ObdeNia.Solution
             leftSide = null;
             result = null;
 
-            string ps2 = null;
+            string rightSide = null;
 
-            if (!GetSides(tagContent, out leftSide, out ps2)
-                || String.IsNullOrEmpty(ps2))
+            if (!GetSides(tagContent, out leftSide, out rightSide)
+                || String.IsNullOrEmpty(rightSide))
                 return new EvalResult(ErrorType.Error, Loc.W("errMsgGrabInvalidExpression"));
 
-            ps2 = ps2.Trim();
+            rightSide = rightSide.Trim();
 
             string modif = string.Empty;
-            if (StartsWithModifier(ps2))
+            if (StartsWithModifier(rightSide))
             {
-                modif = ps2.Substring(0, 1);
-                ps2 = ps2.Substring(1);
+                modif = rightSide.Substring(0, 1);
+                rightSide = rightSide.Substring(1);
             }
             
-            if (globals.ContainsKey(ps2))
+            if (globals.ContainsKey(rightSide))
             {
-                result = globals[ps2].ToString();
+                result = globals[rightSide].ToString();
             }
-            else if (Variables.ContainsKey(ps2))
+            else if (Variables.ContainsKey(rightSide))
             {
-                CydevioVariable kv = Variables[ps2];
+                CydevioVariable kv = Variables[rightSide];
                 // Plain local variables give their real value. Those with requirements or enum
                 // types give their raw Value.
                 if (kv.Attributes.Requires == String.Empty && !kv.ValueType.IsEnum)
-                    result = Variables[ps2].RealValue;
+                    result = Variables[rightSide].RealValue;
                 else
-                    result = Variables[ps2].Value;
+                    result = Variables[rightSide].Value;
             }
             else
                 return new EvalResult(ErrorType.TypeMismatch, Loc.W("errMsgTypeMismatch"));
@@ -528,14 +528,14 @@ namespace ObdeNia.Solution
             leftSide = null;
             result = 0;
 
-            string ps2 = null;
+            string rightSide = null;
 
-            if (!GetSides(expression, out leftSide, out ps2)
-                || String.IsNullOrEmpty(ps2))
+            if (!GetSides(expression, out leftSide, out rightSide)
+                || String.IsNullOrEmpty(rightSide))
                 return new EvalResult(ErrorType.Error, Loc.W("errMsgGrabInvalidExpression"));
 
                 MyMath.Function f = new MyMath.Function();
-                f.Parse(ps2);
+                f.Parse(rightSide);
                 f.Infix2Postfix();
 
                 List<MyMath.Symbol> vars = new List<MyMath.Symbol>();
@@ -671,9 +671,9 @@ namespace ObdeNia.Solution
             List<string> ret = new List<string>();
             if (!String.IsNullOrEmpty(actionString))
             {
-                string[] aatmp = actionString.Split('\n');
+                string[] lines = actionString.Split('\n');
 
-                foreach (string a in aatmp)
+                foreach (string a in lines)
                 {
                     // All spaces are removed, including those inside an expression, and empty
                     // lines are dropped.
