@@ -812,7 +812,7 @@ namespace ObdeNia
             int txtheight = rotatedSize.Height;
             int txtwidth = rotatedSize.Width;
 
-            ToolFunc.DrawRectangle(gr, penColor, bgcolor, penWidth, new Rectangle(position.X, position.Y - (int)(1), backgrWidth, txtheight + (int)(1)));
+            ToolFunc.DrawRectangle(gr, penColor, bgcolor, penWidth, new Rectangle(position.X, position.Y - 1, backgrWidth, txtheight + 1));
 
             int strPosX;
             StringFormat strFormat = new StringFormat();
@@ -846,11 +846,11 @@ namespace ObdeNia
             txtwidth += width + backgrWidth;
             //suffix
             rotatedSize = ToolFunc.MeasureText(txtSuffix, prefixFont);
-            gr.DrawString(txtSuffix, prefixFont, strBrush, position.X + backgrWidth + (int)(3), position.Y);
+            gr.DrawString(txtSuffix, prefixFont, strBrush, position.X + backgrWidth + 3, position.Y);
             txtwidth += rotatedSize.Width + 3;
 
             if (!this.Component.Base.IsConsistent) DrawInconsistentMark(position.X, position.Y);
-            if (this.Component.Base.IsSelected) DrawSelectRectangle(position.X - width, position.Y - (int)(1), txtwidth, txtheight + (int)(1));
+            if (this.Component.Base.IsSelected) DrawSelectRectangle(position.X - width, position.Y - 1, txtwidth, txtheight + 1);
             // The prefix is drawn to the left of the position. Its width is stored apart from the
             // rest so that the component's bounds can extend leftwards.
             Component.Properties.rectBefore = zoom.CalcOriginal(width);

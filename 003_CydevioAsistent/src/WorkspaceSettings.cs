@@ -31,7 +31,7 @@ namespace CydevioAsistent
             // node in the file.
             doc.InsertBefore(xmldecl, doc.DocumentElement);
 
-            XmlElement root = (XmlElement)doc.CreateElement("workspace");
+            XmlElement root = doc.CreateElement("workspace");
             doc.AppendChild(root);
 
             XmlElement el = doc.CreateElement("setting");

@@ -43,7 +43,7 @@ namespace ObdeNia.Calendar
             // Eight slots, because WeekDays.Extra follows Sunday.
             Days = new WeekDay[8];
             for (int i = 0; i <= Days.Length - 1; i++)
-                Days[i] = new WeekDay((WeekDays)(byte)i, GaugeGlobals);
+                Days[i] = new WeekDay((WeekDays)i, GaugeGlobals);
             IsDirty = false;
             MaxTemperature = GaugeGlobals.MaxTemperature;
             MinTemperature = GaugeGlobals.MinTemperature;
@@ -57,7 +57,7 @@ namespace ObdeNia.Calendar
             GaugeGlobals = new CalendarGauges();
             Days = new WeekDay[8];
             for (int i = 0; i <= Days.Length - 1; i++)
-                Days[i] = new WeekDay((WeekDays)(byte)i, GaugeGlobals);
+                Days[i] = new WeekDay((WeekDays)i, GaugeGlobals);
             // Days[0] is Monday, and the WeekDay setter forces Monday back to true anyway.
             Days[0].SameAsMonday = true;
             MaxTemperature = GaugeGlobals.MaxTemperature;
@@ -221,7 +221,7 @@ namespace ObdeNia.Calendar
             memStream.Write(reserved, 0, reserved.Length);
 
             // version: 2b
-            number = ToolFunc.GetBytes((Int64)CALENDAR_VERSION, 2);
+            number = ToolFunc.GetBytes(CALENDAR_VERSION, 2);
             memStream.Write(number, 0, number.Length);
 
             // calendarNumber: 2b

@@ -124,7 +124,7 @@ namespace ObdeNia.Calendar
             // A day that copies Monday is greyed out and labelled.
             if (SameAsMonday && DayName != WeekDays.Monday)
             {
-                Color clr = ColorLibrary.ColorStringToColor("#C0C0C0", (byte)25);
+                Color clr = ColorLibrary.ColorStringToColor("#C0C0C0", 25);
                 ToolFunc.DrawRectangle(gr, clr, clr, 1, new Rectangle(0, 0, GaugeGlobals.DayWidth, GaugeGlobals.DayHeight));
                 txt = Loc.W("mnSameAsMonday");
             }

@@ -662,12 +662,12 @@ namespace ObdeNia.Compiler
             buildResult.FitInEeprom = eepromUsed <= eepromCapacity;
             // Usage is a whole percent of capacity. Example: 300 used of 1024 gives 29. When the
             // capacity is not set, int.MaxValue makes this 0 and the fit test always passes.
-            if (eepromCapacity > 0) buildResult.EepromUsed = (int)(100 * eepromUsed / eepromCapacity);
+            if (eepromCapacity > 0) buildResult.EepromUsed = 100 * eepromUsed / eepromCapacity;
 
             var ramCapacity = GetSystemVariable("_RamCapacity", int.MaxValue);
             var ramUsed = addressRam - originRam;
             buildResult.FitInRam = ramUsed <= ramCapacity;
-            if (ramCapacity > 0) buildResult.RamUsed = (int)(100 * ramUsed / ramCapacity);
+            if (ramCapacity > 0) buildResult.RamUsed = 100 * ramUsed / ramCapacity;
         }
 
         private bool SetEnvironmentVariables(Action<CompilerMessage> writeMessage)
@@ -1560,7 +1560,7 @@ namespace ObdeNia.Compiler
             buildResult.FitInFlash = flashUsed <= flashCapacity;
             // If _FlashCapacity is 0 this divides by zero, which the RAM and EEPROM sums guard
             // against. With no capacity set, int.MaxValue makes the percentage 0.
-            buildResult.FlashUsed = (int)(100 * flashUsed / flashCapacity);
+            buildResult.FlashUsed = 100 * flashUsed / flashCapacity;
 
             // An identifier that is empty or all zeros counts as unset, and ExportBinary then
             // fails.
