@@ -157,7 +157,7 @@ namespace CydevioAsistent
 
             // Edges 0..7 are each built anew rather than assigned, so the two days hold separate
             // DayEdge objects.
-            for (int i = 0; i <= 7; i++)
+            for (int i = 0; i < ObdeNia.Calendar.WeekDay.EDGE_COUNT; i++)
                 Calendar.Days[dest].Edges[i] = new ObdeNia.Calendar.DayEdge(Calendar.Days[currentDay].Edges[i]);
 
             Calendar.IsDirty = true;

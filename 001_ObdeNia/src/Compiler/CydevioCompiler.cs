@@ -1074,7 +1074,7 @@ namespace ObdeNia.Compiler
         {
             // The 32 calendar slots are always written, each with a fresh calendar stamped with
             // the current time.
-            for (int index = 0; index < 32; index++)
+            for (int index = 0; index < CalendarLibrary.MAX_CALENDAR_COUNT; index++)
             {
                 string strIndex = index.ToString("00");
                 WeekCalendar tmpcal = new WeekCalendar(Loc.W("txtNoname") + " " + strIndex);

@@ -156,7 +156,7 @@ namespace ObdeNia.UI {
 			dateTimePicker.Left=0;
 			// Setting Value before MinDate throws, so values earlier than the start of 2000 cannot
 			// be shown.
-			dateTimePicker.MinDate=new DateTime(2000,1,1);
+			dateTimePicker.MinDate=Glob.CydevioEpoch;
 			dateTimePicker.Format=DateTimePickerFormat.Custom;
 			dateTimePicker.CustomFormat="dddd d. MMMM yyyy   HH:mm";
 			
