@@ -670,12 +670,11 @@ namespace CydevioAsistent {
 
 		// Calendar slots 0 to 31 are scanned; each dirty calendar contributes two entries, its
 		// colour and its content, under names generated from the slot index.
-		for (int i = 0; i < 32; i++) {
+		for (int i = 0; i < CalendarLibrary.MAX_CALENDAR_COUNT; i++) {
 			WeekCalendar wc = CalendarLibrary.Instance.GetCalendar(i);
 			if (wc.IsDirty) {
 				lastCalendarDataSent.Add(CalendarLibrary.GenerateColorName(i), ColorLibrary.ColorToColorString(wc.Color));
-				String sss = CalendarLibrary.Instance.GetCalendarToSendString(i, house.HouseConnection._directMode);
-				lastCalendarDataSent.Add(CalendarLibrary.GenerateName(i), sss);
+				lastCalendarDataSent.Add(CalendarLibrary.GenerateName(i), CalendarLibrary.Instance.GetCalendarToSendString(i, house.HouseConnection._directMode));
 			}
 		}
 
@@ -769,12 +768,12 @@ namespace CydevioAsistent {
 	  // house.
 	  activeRole = AccessRole.User;
 
-	int yrloadfile;
-	int nrloadfile;
+	int majorVersion;
+	int minorVersion;
 
 	string FileName = Path.Combine(house.Directory, "project.cydevio");
 
-	if (!CydevioSolution.GetFileVersion(FileName, out yrloadfile, out nrloadfile))
+	if (!CydevioSolution.GetFileVersion(FileName, out majorVersion, out minorVersion))
 	{
 	   MessageBox.Show(Loc.W("errMsgNotACydevioProject"), Loc.W("txtError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 	   return false;
@@ -782,7 +781,7 @@ namespace CydevioAsistent {
 	
 	// A project written by a newer major generator version may still be opened after the user
 	// confirms.
-	if ( yrloadfile > Glob.GeneratorVersionMajor)
+	if ( majorVersion > Glob.GeneratorVersionMajor)
 	{
 		if (DialogResult.No == MessageBox.Show(Loc.W("questionLoadNewVersionProject"), Loc.W("txtWarning"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 		return false;
