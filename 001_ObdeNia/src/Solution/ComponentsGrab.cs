@@ -291,7 +291,7 @@ namespace ObdeNia.Solution
                     {
                         // Length is endtag - pos - 2. With "{%a%}", pos 0 and endtag 3, this gives
                         // "a".
-                        string expr = x.Substring(pos + OPEN_TAG.Length, endtag - CLOSE_TAG.Length - pos);
+                        string expr = x.Substring(pos + OPEN_TAG.Length, endtag - pos - OPEN_TAG.Length);
                         string result = string.Empty;
 
                         er = ProcessTag(expr, _workingvars, out result, true);
@@ -300,7 +300,7 @@ namespace ObdeNia.Solution
 
                         // Removes the tag from "{%" up to the end of "%}". A tag that only assigns
                         // leaves nothing behind.
-                        x = x.Remove(pos, endtag - pos + OPEN_TAG.Length);
+                        x = x.Remove(pos, endtag - pos + CLOSE_TAG.Length);
 
                         if (!String.IsNullOrEmpty(result))
                             x = x.Insert(pos, result);
@@ -339,7 +339,7 @@ namespace ObdeNia.Solution
                         int endtag = x.IndexOf(CLOSE_TAG, pos);
                         if (endtag > 0)
                         {
-                            string expr = x.Substring(pos + OPEN_TAG.Length, endtag - CLOSE_TAG.Length - pos);
+                            string expr = x.Substring(pos + OPEN_TAG.Length, endtag - pos - OPEN_TAG.Length);
                             string result = string.Empty;
 
                             er = ProcessTag(expr, _workingvars, out result, true);
@@ -348,7 +348,7 @@ namespace ObdeNia.Solution
                             if (er.Error == ErrorType.Error)
                                 return new EvalResult(ErrorType.Error, kv.FullName + "\n" + er.Messsage);
 
-                            x = x.Remove(pos, endtag - pos + OPEN_TAG.Length);
+                            x = x.Remove(pos, endtag - pos + CLOSE_TAG.Length);
 
                             if (!String.IsNullOrEmpty(result))
                                 x = x.Insert(pos, result);
