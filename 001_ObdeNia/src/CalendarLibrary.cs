@@ -74,7 +74,7 @@ namespace ObdeNia
         /// <summary>
         /// Differently from SetCalendar(), this one cares about colors
         /// </summary>
-        public void ExtractCalendar(string name, string hexvalue, bool directMode)
+        public void ExtractCalendar(string name, string value, bool directMode)
         {
             if (IsCalendarName(name))
             {
@@ -92,9 +92,9 @@ namespace ObdeNia
                 // In direct mode the value is JSON text. Otherwise it is Base64 of the binary
                 // form, and bad Base64 throws before the slot is touched.
                 if (directMode)
-                    cal.FromJSON(hexvalue);
+                    cal.FromJSON(value);
                 else
-                    cal.FromBinary(Convert.FromBase64String(hexvalue));
+                    cal.FromBinary(Convert.FromBase64String(value));
                 Calendar.WeekCalendar.CopyCalendar(cal, _calendarList[index]);
                 _calendarList[index].Color = color;
             }

@@ -569,15 +569,15 @@ namespace GalroNix
 
         private void mnCompile_Click(object sender, EventArgs e)
         {
-            BuildDialog getBuildDialog = ShowNewBuildDialog();
-            CydevioCompiler.Compile(ActualSolution, getBuildDialog.WriteCompileMessage);
+            BuildDialog buildDialog = ShowNewBuildDialog();
+            CydevioCompiler.Compile(ActualSolution, buildDialog.WriteCompileMessage);
         }
 
         private void mnGiveAddress_Click(object sender, EventArgs e)
         {
-            BuildDialog getBuildDialog = ShowNewBuildDialog();
+            BuildDialog buildDialog = ShowNewBuildDialog();
             // Addresses are assigned only after compilation succeeds.
-            if (CydevioCompiler.Compile(ActualSolution, getBuildDialog.WriteCompileMessage)) CydevioCompiler.GiveAddress(ActualSolution, getBuildDialog.WriteCompileMessage);
+            if (CydevioCompiler.Compile(ActualSolution, buildDialog.WriteCompileMessage)) CydevioCompiler.GiveAddress(ActualSolution, buildDialog.WriteCompileMessage);
         }
 
         private void mnResetAddress_Click(object sender, EventArgs e)
@@ -589,8 +589,8 @@ namespace GalroNix
         {
             // Saves before building, so the build works on what is on disk.
             SaveSolution();
-            BuildDialog getBuildDialog = ShowNewBuildDialog();
-            Action<CompilerMessage> write = getBuildDialog.WriteCompileMessage;
+            BuildDialog buildDialog = ShowNewBuildDialog();
+            Action<CompilerMessage> write = buildDialog.WriteCompileMessage;
             if (buildLog != null) write += m => buildLog.WriteLine("{0}\t{1}\t{2}\t{3}", m.Type, m.Level, m.Component, m.Description);
             // msgMaker prefixes each compiler message's component name with the linked project's
             // NamePreposition. For the main project the prefix is empty, and then no space is

@@ -460,28 +460,28 @@ namespace ObdeNia.Compiler
 
             List<CydevioVariable> buskbs = Solution.ListTypeProviders("bus");
 
-            foreach (CydevioVariable kc in buskbs)
+            foreach (CydevioVariable kv in buskbs)
             {
-                CydevioComponent comp = kc.Parent;
+                CydevioComponent comp = kv.Parent;
 
                 // The first provider of a bus type starts its counter at 0. Later providers
                 // without a preset step the counter, then skip numbers already held by a preset or
                 // an earlier assignment.
-                if (busnums.ContainsKey(kc.Attributes.Provides))
+                if (busnums.ContainsKey(kv.Attributes.Provides))
                 {
-                    if (kc.Attributes.BusAddress < 0)
+                    if (kv.Attributes.BusAddress < 0)
                     {
-                        int num = busnums[kc.Attributes.Provides];
-                        busnums[kc.Attributes.Provides] = ++num;
+                        int num = busnums[kv.Attributes.Provides];
+                        busnums[kv.Attributes.Provides] = ++num;
                     }
                 }
-                else busnums.Add(kc.Attributes.Provides, 0);
+                else busnums.Add(kv.Attributes.Provides, 0);
 
 
-                if (kc.Attributes.BusAddress < 0)
+                if (kv.Attributes.BusAddress < 0)
                 {
-                    while (BusAddressExists(kc.Attributes.Provides, busnums[kc.Attributes.Provides])) busnums[kc.Attributes.Provides]++;
-                    kc.Attributes.BusAddress = busnums[kc.Attributes.Provides];
+                    while (BusAddressExists(kv.Attributes.Provides, busnums[kv.Attributes.Provides])) busnums[kv.Attributes.Provides]++;
+                    kv.Attributes.BusAddress = busnums[kv.Attributes.Provides];
                 }
             }
         }
@@ -502,19 +502,19 @@ namespace ObdeNia.Compiler
             // Each provider starts from the last number given for its branch type and skips
             // numbers already taken. Providers that already hold an address keep it, and the
             // counter does not move for them.
-            foreach (CydevioVariable kc in brancheskbs)
+            foreach (CydevioVariable kv in brancheskbs)
             {
-                string branch = kc.Attributes.Provides;
+                string branch = kv.Attributes.Provides;
                 int num = branchnums[branch];
 
                 while (BranchAddressExists(branch, num)) num++;
 
-                CydevioComponent comp = kc.Parent;
+                CydevioComponent comp = kv.Parent;
 
-                if (kc.Attributes.BranchAddress < 0)
+                if (kv.Attributes.BranchAddress < 0)
                 {
                     branchnums[branch] = num;
-                    kc.Attributes.BranchAddress = num;
+                    kv.Attributes.BranchAddress = num;
                 }
             }
         }
@@ -523,9 +523,9 @@ namespace ObdeNia.Compiler
         {
             List<string> names = new List<string>();
 
-            foreach (CydevioVariable kc in branches)
+            foreach (CydevioVariable kv in branches)
             {
-                string provname = kc.Attributes.Provides;
+                string provname = kv.Attributes.Provides;
                 if (!names.Contains(provname)) names.Add(provname);
             }
 

@@ -32,14 +32,14 @@ namespace ObdeNia.UI
       this.Animate = false;
 		}
 
-    private void AnimeProgressControl_Load(object sender, System.EventArgs e)
+    private void ProgressAnimation_Load(object sender, System.EventArgs e)
     {
       // The first tick fires after 50 ms whether or not Animate is set. Later ticks are re-armed
       // only while Animate is true.
       this.animationTimer.Change(50, Timeout.Infinite);
     }
 
-    private void AnimeProgressControl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+    private void ProgressAnimation_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
       Graphics g = e.Graphics;
       g.DrawImage(this.mainBitmap, new Rectangle(0, 0, this._clipRect.Width, this._clipRect.Height), this._clipRect, GraphicsUnit.Pixel);
@@ -125,8 +125,8 @@ namespace ObdeNia.UI
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Name = "ProgressAnimation";
 			this.Size = new System.Drawing.Size(32, 32);
-			this.Load += new System.EventHandler(this.AnimeProgressControl_Load);
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.AnimeProgressControl_Paint);
+			this.Load += new System.EventHandler(this.ProgressAnimation_Load);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ProgressAnimation_Paint);
 			this.ResumeLayout(false);
 		}
 		#endregion
