@@ -249,21 +249,21 @@ namespace ObdeNia
 
             System.Drawing.Brush strBrush = new SolidBrush(ColorLibrary.Instance.GetColor(txtColor));
 
-            Rectangle rotatedSize = ToolFunc.MeasureText(txtPrefix, font);
-            int offset1 = rotatedSize.Width; // begin width
+            Rectangle textSize = ToolFunc.MeasureText(txtPrefix, font);
+            int offset1 = textSize.Width; // begin width
             gr.DrawString(txtPrefix, font, strBrush, position.X, position.Y);
 
-            rotatedSize = ToolFunc.MeasureText(txtSuffix, font);
-            int offset2 = rotatedSize.Width; // end width
+            textSize = ToolFunc.MeasureText(txtSuffix, font);
+            int offset2 = textSize.Width; // end width
             // The suffix is placed after the prefix and the full box width, including the margins
             // on both sides.
             gr.DrawString(txtSuffix, font, strBrush, position.X + offset1 + zoom.Calc(width + (2 * eMargin)), position.Y);
 
-            rotatedSize = ToolFunc.MeasureText(textVar, font);
+            textSize = ToolFunc.MeasureText(textVar, font);
             int txtWidth = width + (2 * eMargin);
             // The height is measured at the current zoom and converted back to unzoomed units. The
             // margins on both sides are then added.
-            int txtHeight = zoom.CalcOriginal(rotatedSize.Height) + (2 * eMargin);
+            int txtHeight = zoom.CalcOriginal(textSize.Height) + (2 * eMargin);
 
             int strPosX; 
             StringFormat strFormat = new StringFormat();
@@ -429,9 +429,9 @@ namespace ObdeNia
 
             variable = this.Component.GetVariable("Text");
 
-            Rectangle rotatedSize = ToolFunc.MeasureText(variable.RealValue, textFont);
-            int width = rotatedSize.Width;
-            int height = rotatedSize.Height;
+            Rectangle textSize = ToolFunc.MeasureText(variable.RealValue, textFont);
+            int width = textSize.Width;
+            int height = textSize.Height;
 
             int strPosX;
             StringFormat strFormat = new StringFormat();
@@ -808,9 +808,9 @@ namespace ObdeNia
             // from real text.
             if (String.IsNullOrEmpty(textVar)) textVar = "...";
 
-            Rectangle rotatedSize = ToolFunc.MeasureText(textVar, textFont);
-            int txtheight = rotatedSize.Height;
-            int txtwidth = rotatedSize.Width;
+            Rectangle textSize = ToolFunc.MeasureText(textVar, textFont);
+            int txtheight = textSize.Height;
+            int txtwidth = textSize.Width;
 
             ToolFunc.DrawRectangle(gr, penColor, bgcolor, penWidth, new Rectangle(position.X, position.Y - 1, backgrWidth, txtheight + 1));
 
@@ -838,16 +838,16 @@ namespace ObdeNia
 
             //out prefix
             strBrush = new SolidBrush(prefixColor);
-            rotatedSize = ToolFunc.MeasureText(txtPrefix, prefixFont);
-            int width = rotatedSize.Width + 3;
+            textSize = ToolFunc.MeasureText(txtPrefix, prefixFont);
+            int width = textSize.Width + 3;
             gr.DrawString(txtPrefix, prefixFont, strBrush, position.X - width, position.Y);
             // The width used for the selection frame spans the prefix, the background and the
             // suffix. Each text part includes its 3-pixel gap.
             txtwidth += width + backgrWidth;
             //suffix
-            rotatedSize = ToolFunc.MeasureText(txtSuffix, prefixFont);
+            textSize = ToolFunc.MeasureText(txtSuffix, prefixFont);
             gr.DrawString(txtSuffix, prefixFont, strBrush, position.X + backgrWidth + 3, position.Y);
-            txtwidth += rotatedSize.Width + 3;
+            txtwidth += textSize.Width + 3;
 
             if (!this.Component.Base.IsConsistent) DrawInconsistentMark(position.X, position.Y);
             if (this.Component.Base.IsSelected) DrawSelectRectangle(position.X - width, position.Y - 1, txtwidth, txtheight + 1);
@@ -1015,7 +1015,7 @@ namespace ObdeNia
 
             Font font = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), zoom.Calc(7), FontStyle.Bold);
             System.Drawing.Brush strBrush = new SolidBrush(System.Drawing.Color.Black);
-            Rectangle rotatedSize = ToolFunc.MeasureText(text, font);
+            Rectangle textSize = ToolFunc.MeasureText(text, font);
             int tX = mark.X + System.Convert.ToInt16(mark.Width / 2);
             int tY = mark.Y + System.Convert.ToInt16(mark.Height / 2);
             StringFormat strFormat = new StringFormat();
