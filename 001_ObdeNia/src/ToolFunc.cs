@@ -378,9 +378,7 @@ namespace ObdeNia
 
             SizeF stringSize = FormGraphics.MeasureString(txt, fnt);
 
-            Rectangle retval = new Rectangle(0, 0, (int)stringSize.Width, (int)stringSize.Height);
-
-            return retval;
+            return new Rectangle(0, 0, (int)stringSize.Width, (int)stringSize.Height);
         }
 
         public static Font FontStringToFont(string kobfnt) {
@@ -410,8 +408,7 @@ namespace ObdeNia
 
                 size = int.Parse(restfnt[2]);
             }
-            Font fnt = new Font(new FontFamily(family), size * zoomRatio * px_size_ratio, style, GraphicsUnit.Pixel);
-            return fnt;
+            return new Font(new FontFamily(family), size * zoomRatio * px_size_ratio, style, GraphicsUnit.Pixel);
         }
 
         public static GenericFontFamilies FontStringToFamily(string kobfnt)
@@ -446,8 +443,7 @@ namespace ObdeNia
             if (fnt.Strikeout) style = style + "s";
             if (fnt.Italic) style = style + "i";
 
-            string ret = name + ";" + style + ";" + size;
-            return ret;
+            return name + ";" + style + ";" + size;
         }
 
         public static Image LoadImageFromFile(string url) {
@@ -603,8 +599,7 @@ namespace ObdeNia
         public static string StringToPassword(string rawpass)
         {
             byte[] bpas = Encoding.Unicode.GetBytes(rawpass);
-            string pass = BytesToHexString(bpas);
-            return pass;
+            return BytesToHexString(bpas);
         }
 
         public static string PasswordToString(string password)

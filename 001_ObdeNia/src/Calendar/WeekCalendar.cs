@@ -383,8 +383,7 @@ namespace ObdeNia.Calendar
                 Edges = wd.Edges.Select(de => new List<int> { de.Time, de.Temperature }).ToList()
             }).ToList();
 
-            string output = (new JavaScriptSerializer()).Serialize(rootObject);
-            return output;
+            return (new JavaScriptSerializer()).Serialize(rootObject);
         }
 
         public void FromJSON(string data)

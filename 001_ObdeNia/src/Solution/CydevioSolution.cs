@@ -284,8 +284,7 @@ namespace ObdeNia.Solution
             if (ActiveBus != null && ActiveBus.Component != null)
             {
                 var res = this.ActiveBus.Component.GetVariable(ActiveBus.VariableName);
-                var type = res.Attributes.Provides;
-                return type;
+                return res.Attributes.Provides;
             }
             else
                 return string.Empty;
@@ -338,8 +337,7 @@ namespace ObdeNia.Solution
             if (ActiveBranch != null && ActiveBranch.Component != null)
             {
                 var res = this.ActiveBranch.Component.GetVariable(ActiveBranch.VariableName);
-                var type = res.Attributes.Provides;
-                return type;
+                return res.Attributes.Provides;
             }
             else
                 return string.Empty;

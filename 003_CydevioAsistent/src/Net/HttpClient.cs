@@ -135,15 +135,13 @@ namespace CydevioAsistent.Net
 
             try
             {
-                string put = "PUT";
-
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(_address);
                 request.Proxy = HttpWebRequest.DefaultWebProxy;
                 request.Credentials = Credential;
                 // Always pre-authenticates, unlike Fetch, so the body is not sent first only to be
                 // refused.
                 request.PreAuthenticate = true;
-                request.Method = put;
+                request.Method = "PUT";
                 request.KeepAlive = false;
                 foreach (string header in Headers) request.Headers.Add(header);
 
