@@ -290,7 +290,7 @@ namespace ObdeNia
 
         public static bool PointInRect(Point cur, Rectangle rect)
         {
-            if (cur.X >= rect.X && cur.X <= rect.Width && cur.Y >= rect.Y && cur.Y <= rect.Height)
+            if (cur.X >= rect.X && cur.X <= rect.Right && cur.Y >= rect.Y && cur.Y <= rect.Bottom)
                 return true;
             else
                 return false;
@@ -494,7 +494,7 @@ namespace ObdeNia
         public static long GetNumber(byte[] bytes, int startIndex, int length)
         {
             int i = startIndex + length - 1;
-            int rez = bytes[i];
+            long rez = bytes[i];
             for (int j = 1; j < length; ++j)
             {
                 rez <<= 8;

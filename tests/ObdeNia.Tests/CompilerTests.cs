@@ -53,6 +53,8 @@ namespace ObdeNia.Tests
         public void BuildAllWritesServerFilesStructuresAndReport()
         {
             CydevioSolution sol = NewProject();
+            // A bus address with its high bit set, given by the component.
+            sol.GetVariable("System.Bus").Attributes.DefBusAddress = 200;
 
             Assert.True(BuildAll(sol), string.Join("; ", messages.Select(m => m.Description)));
 
@@ -65,6 +67,8 @@ namespace ObdeNia.Tests
                 .Single(e => e.Attribute("name").Value == "Input.Counter");
             Assert.Equal("device", input.Attribute("category").Value);
             Assert.Equal("2", input.Attribute("offset").Value);
+            // Class id, device address 1 and bus address 200, from the low byte up.
+            Assert.Equal(200L << 24 | 1 << 16 | sol.GetComponentByName("Input").Properties.ClassUID, long.Parse(input.Attribute("structure_id").Value));
 
             // RAM from _RamOrigin 4096: the driver's 8 bytes first, then the device.
             string ram = File.ReadAllText(Path.Combine(build, "ram.lst"));
