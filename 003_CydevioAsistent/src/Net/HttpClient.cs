@@ -223,6 +223,7 @@ namespace CydevioAsistent.Net
             if (webException.Status == WebExceptionStatus.ProtocolError)
             {
                 HttpStatusCode statusCode = ((HttpWebResponse)webException.Response).StatusCode;
+                webException.Response.Close();
                 switch (statusCode)
                 {
                     case HttpStatusCode.Unauthorized: throw new HouseServerException(CommunicationError.UnAuthorized, statusCode);
