@@ -1025,18 +1025,19 @@ namespace ObdeNia.Solution
         }
 
         /// <summary>
-        /// A throwaway solution is used only for its temporary directory, which is freed through
-        /// Close. Both "name" and "description" properties must exist, otherwise First throws.
+        /// The file is unzipped into a temporary directory of its own, freed afterwards; no
+        /// solution is made, so the open project's libraries stay. Both "name" and "description"
+        /// properties must exist, otherwise First throws.
         /// </summary>
         public static void FillNameAndDescription(string fname, out string name, out string description)
         {
-            CydevioSolution sln = new CydevioSolution();
-            ToolFunc.UnZipFile(fname, sln.SolutionTempPath);
-            XDocument doc = XDocument.Load(sln.SolutionTempPath + "project.xml");
+            string tempPath = TempFileSystem.NewProjectDirectory() + System.IO.Path.DirectorySeparatorChar;
+            ToolFunc.UnZipFile(fname, tempPath);
+            XDocument doc = XDocument.Load(tempPath + "project.xml");
             XElement xg = doc.Root.Element("globals");
             name = xg.Elements("property").First(e => e.Attribute("name").Value == "name").Attribute("value").Value;
             description = xg.Elements("property").First(e => e.Attribute("name").Value == "description").Attribute("value").Value;
-            sln.Close();
+            TempFileSystem.FreeProjectDirectory(tempPath);
         }
 
 
