@@ -148,7 +148,7 @@ namespace GalroNix
                 switch (AskForSave())
                 {
                     case DialogResult.Yes:
-                        ActualSolution.SaveToFile();
+                        SaveSolution();
                         // The recent-projects path is rebuilt as SolutionPath + separator + Name +
                         // ".cydevio", the same form SaveSolution uses. Both must produce identical
                         // strings, or the list gets duplicate entries.
@@ -397,7 +397,7 @@ namespace GalroNix
                 switch (AskForSave())
                 {
                     case DialogResult.Yes:
-                        ActualSolution.SaveToFile();
+                        SaveSolution();
                         OpenSolution(file, false);
                         break;
                     case DialogResult.No:
@@ -956,6 +956,7 @@ namespace GalroNix
 
         private void MoveComponentExact(Sides direction)
         {
+            if (ActualSolution == null) return;
             // Only the first nudge while _moveIndex is 0 records an undo step. Further Alt+arrow
             // presses extend that move until a mouse-up resets the counter, so one Undo reverts
             // the whole run of nudges.
@@ -1673,8 +1674,8 @@ namespace GalroNix
             switch (AskForSave())
             {
                 case DialogResult.Yes:
-                    ActualSolution.SaveToFile();
-                    ActualSolution.Close();
+                    SaveSolution();
+                    WipeoffSolution();
                     break;
                 case DialogResult.No:
                     WipeoffSolution();
@@ -1704,7 +1705,12 @@ namespace GalroNix
                 undoStack = new List<UndoStep>();
                 lastSelectedList = new List<CydevioComponent>();
 
-                if (tempFile != string.Empty && !OpenSolution(tplt.FileName, false, true)) tempFile = string.Empty;
+                if (tempFile != string.Empty && !OpenSolution(tplt.FileName, false, true))
+                {
+                    tempFile = string.Empty;
+                    // A template that throws while loading leaves no project open.
+                    ActualSolution = ActualSolution ?? new CydevioSolution();
+                }
 
                 ActualSolution.Name = npd.ProjectName;
                 ActualSolution.IsChanged = true;
@@ -1767,7 +1773,7 @@ namespace GalroNix
             switch (AskForSave())
             {
                 case DialogResult.Yes:
-                    ActualSolution.SaveToFile();
+                    SaveSolution();
                     break;
                 case DialogResult.No:
                     WipeoffSolution();
@@ -1817,6 +1823,7 @@ namespace GalroNix
             {
                 Cursor.Current = Cursors.Default;
                 ActualSolution.IsChanged = false;
+                WipeoffSolution();
                 MessageBox.Show(Loc.W("errMsgErrorLoadingProjectFile") + "\n\n" + ex.Message, Loc.W("txtError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -1834,7 +1841,7 @@ namespace GalroNix
             switch (AskForSave())
             {
                 case DialogResult.Yes:
-                    ActualSolution.SaveToFile();
+                    SaveSolution();
                     break;
                 case DialogResult.No:
                     break;
