@@ -1822,7 +1822,6 @@ namespace GalroNix
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                ActualSolution.IsChanged = false;
                 WipeoffSolution();
                 MessageBox.Show(Loc.W("errMsgErrorLoadingProjectFile") + "\n\n" + ex.Message, Loc.W("txtError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
